@@ -1,0 +1,14 @@
+using Xamarin.Forms;
+
+namespace DrataLix
+{
+    public class CouponFrame: Frame
+    {
+        public CouponFrame()
+        {
+       
+        }
+    }
+
+
+}

@@ -1,0 +1,40 @@
+using System;
+
+using Xamarin.Forms;
+
+using DrataLix.Core;
+using DrataLix.Core.ViewModels;
+
+namespace DrataLix.Pages
+{
+    public class LSRCouponPageXaml : BaseContentPage<CouponViewModel> { public LSRCouponPageXaml() : base(false) { } }
+
+	public partial class LSRCouponPage : LSRCouponPageXaml
+    {
+        public LSRCouponPage(Core.Models.Coupon2 coupon)
+        {
+            InitializeComponent();
+
+            this.ViewModel.Coupon = coupon;
+            this.ViewModel.GenerateBarcode();
+
+            if (string.IsNullOrWhiteSpace(coupon.CouponCode))
+            {
+                lblPresent.IsVisible = false;
+                lblRedeemInStore.IsVisible = false;
+            }
+        }
+
+        void OnButtonPressed(object sender, EventArgs e)
+        {
+            this.ViewModel.ExecuteExpandCommand();
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+
+            DependencyService.Get<Core.IGoogleTagManager>().Track_App_Page(string.Format("LoveStyle [{0}]", !string.IsNullOrWhiteSpace(this.ViewModel.Coupon.CouponCode) ? this.ViewModel.Coupon.CouponCode.Split('.')[0] : this.ViewModel.Coupon.Name));
+        }
+    }
+}

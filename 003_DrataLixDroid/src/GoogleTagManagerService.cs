@@ -1,0 +1,86 @@
+using System;
+using System.Threading.Tasks;
+
+using DrataLix.Core;
+
+using DrataLix.Droid;
+using Java.Util;
+using Java.Util.Concurrent;
+using Android.Runtime;
+using Android.Gms.Common.Apis;
+using Android.Gms.Tagmanager;
+
+namespace DrataLix.Droid
+{
+    /// <summary>
+    /// Process-wide slot for one container holder; each set replaces the previous value.
+    /// </summary>
+    public class ContainerHolderSingleton
+    {
+        static IContainerHolder _containerHolder;
+
+        private ContainerHolderSingleton()
+        {
+        }
+
+        public static IContainerHolder GetContainerHolder()
+        {
+            return _containerHolder;
+        }
+
+        public static void SetContainerHolder(IContainerHolder c)
+        {
+            _containerHolder = c;
+        }
+    }
+
+
+    public class GoogleTagManagerService : IGoogleTagManager
+
+    {
+        static TagManagerClass _tagManager;
+        /// <summary>
+        /// Static and overwritten on every call; the callback reads it when the container loads, so
+        /// it reports the name stored last.
+        /// </summary>
+        static string _pageName;
+
+        public GoogleTagManagerService()
+        {
+            // Each new instance replaces the static manager shared by all instances.
+            _tagManager = TagManagerClass.GetInstance(MainActivity.AppContext);
+            _tagManager.SetVerboseLoggingEnabled(true);
+
+        }
+
+        public Task Track_App_Page(string PageNameToTrack)
+        {
+            _pageName = PageNameToTrack;
+            return Task.Run(() =>
+            {
+                // Prefers a non-default container version and falls back to the bundled raw
+                // default; the callback waits up to 2 seconds.
+                if (_tagManager != null)
+                    _tagManager.LoadContainerPreferNonDefault(Core.Constants.AndroidGoogleTagManagerContainerId, Resource.Raw.gtm_default_container).SetResultCallback(new TagManagerResultCallback(), 2, TimeUnit.Seconds);
+            });
+        }
+
+        private class TagManagerResultCallback : Java.Lang.Object, IResultCallback
+        {
+            //If Google Tag Installation successfully grabbed and loaded, push the details up to GTM to be picked up by Google Analytics
+            public void OnResult(Java.Lang.Object result)
+            {
+                var r = result.JavaCast<IContainerHolder>();
+
+                if (r.Status.IsSuccess)
+                {
+                    // Sends one openScreen event carrying the store, app version and page name.
+                    _tagManager.DataLayer.Push(DataLayer.MapOf("event", "openScreen",
+                                                               "nameplate", Constants.store,
+                                                               "appDisplayVersion", Constants.AndroidAppVersion,
+                                                               "content-name", _pageName));
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using Android.Content;
+using DrataLix.Droid;
+using System.ComponentModel;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+
+namespace Dratalix.Droid
+{
+    public class ScrollViewCustomRenderer : ScrollViewRenderer
+    {
+        protected override void OnElementChanged(VisualElementChangedEventArgs e)
+        {
+            base.OnElementChanged(e);
+
+            if (e.OldElement != null || Element == null)
+            {
+                return;
+            }
+
+            e.NewElement.PropertyChanged +=
+            OnElementPropertyChanged;
+        }
+
+        protected void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            try
+            {
+                this.HorizontalScrollBarEnabled = false;
+                this.VerticalScrollBarEnabled = false;
+            }
+            catch(Exception)
+            {
+
+            }
+        }
+    }
+}

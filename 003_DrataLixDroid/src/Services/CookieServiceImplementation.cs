@@ -1,0 +1,291 @@
+using System;
+using Xamarin.Forms;
+using DrataLix.Core.Services;
+using System.Net;
+using System.Linq;
+using Android.Webkit;
+
+namespace DrataLix.Droid.Services
+{
+
+	public class CookieServiceImplementation : ICookieService
+	{
+		CookieManager cookieManager = CookieManager.Instance;
+
+		public CookieServiceImplementation()
+		{
+		}
+		public string getCookies(string url)
+		{
+			cookieManager.SetAcceptCookie(true);
+			cookieManager.RemoveExpiredCookie();
+
+			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+				cookieManager.Flush();
+			else
+				CookieSyncManager.Instance.Sync();
+
+
+			return cookieManager.GetCookie(url);
+		}
+		public void removeAllCookies(string url)
+		{
+			cookieManager.SetAcceptCookie(true);
+
+			cookieManager.RemoveAllCookies(null);
+			cookieManager.RemoveAllCookie();
+
+			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+				cookieManager.Flush();
+			else
+				CookieSyncManager.Instance.Sync();
+		}
+
+		public void setCookie(System.Net.Cookie cookie)
+		{
+			if (string.IsNullOrWhiteSpace(cookie.Name) || string.IsNullOrWhiteSpace(cookie.Value))
+				return;
+
+			cookieManager.SetAcceptCookie(true);
+
+			cookieManager.SetCookie(cookie.Domain, cookie.ToString());
+			Android.Util.Log.Info(Core.Constants.LogTag, $"Cookie set - {cookie.Name}");
+
+			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+				cookieManager.Flush();
+			else
+				CookieSyncManager.Instance.Sync();
+		}
+
+		string stringifyAsSetCookie(Cookie cookie)
+		{
+			var properties = new System.Collections.Generic.List<string>();
+			properties.Add(cookie.Name + "=" + cookie.Value);
+
+			if (!string.IsNullOrWhiteSpace(cookie.Path))
+			{
+				properties.Add("Path=" + cookie.Path);
+			}
+			if (cookie.Expires.Year != 1)
+			{
+				properties.Add("Expires=" + cookie.Expires.ToUniversalTime().ToString(@"ddd, dd-MMM-yyyy HH:mm:ss \G\M\T"));
+			}
+			if (!string.IsNullOrWhiteSpace(cookie.Port))
+			{
+				properties.Add("Port=" + cookie.Port);
+			}
+			if (cookie.Version > 0)
+			{
+				properties.Add("Version=" + cookie.Version.ToString());
+			}
+			if (!string.IsNullOrWhiteSpace(cookie.Comment))
+			{
+				properties.Add("Comment=" + cookie.Comment);
+			}
+			if (!string.IsNullOrWhiteSpace(cookie.Secure.ToString()))
+			{
+				properties.Add("Secure");
+			}
+			if (!string.IsNullOrWhiteSpace(cookie.Expired.ToString()))
+			{
+				properties.Add("Expired=" + cookie.Expired.ToString());
+			}
+			if (!string.IsNullOrWhiteSpace(cookie.Version.ToString()))
+			{
+				properties.Add("Version=" + cookie.Version.ToString());
+			}
+			if (!string.IsNullOrWhiteSpace(cookie.HttpOnly.ToString()))
+			{
+				properties.Add("HttpOnly");
+			}
+			if (!string.IsNullOrWhiteSpace(cookie.Value.ToString()))
+			{
+				properties.Add("Value=" + cookie.Value.ToString());
+			}
+			if (!string.IsNullOrWhiteSpace(cookie.Name.ToString()))
+			{
+				properties.Add("Name=" + cookie.Name.ToString());
+			}
+			if (!string.IsNullOrWhiteSpace(cookie.Domain))
+			{
+				properties.Add("Domain=" + cookie.Domain.ToString());
+			}
+
+			return string.Join(";", properties.ToArray());
+		}
+
+		public void setCookie(string url, string value)
+		{
+			cookieManager.SetCookie(url, value);
+		}
+
+		public void removeAllCookie()
+		{
+
+			cookieManager.RemoveAllCookie();
+
+			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+				cookieManager.Flush();
+			else
+				CookieSyncManager.Instance.Sync();
+		}
+
+		public void deleteCookie(Cookie cookie)
+		{
+			cookieManager.SetAcceptCookie(true);
+
+			cookieManager.RemoveAllCookie();
+
+			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+				cookieManager.Flush();
+			else
+				CookieSyncManager.Instance.Sync();
+		}
+
+		public string GetCookieNameAndValues(string url)
+		{
+			cookieManager.SetAcceptCookie(true);
+			return cookieManager.GetCookie(url);
+		}
+
+		public string GetCookies(string url)
+		{
+			throw new NotSupportedException();
+		}
+
+		public void SetCookie(Cookie cookie)
+		{
+			if (string.IsNullOrWhiteSpace(cookie.Name) || string.IsNullOrWhiteSpace(cookie.Value))
+				return;
+
+			cookieManager.SetAcceptCookie(true);
+
+			cookieManager.SetCookie(cookie.Domain, cookie.ToString());
+
+			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+				cookieManager.Flush();
+			else
+				CookieSyncManager.Instance.Sync();
+
+		}
+
+		public void SetCookie(string url, string cookie)
+		{
+			cookieManager.SetAcceptCookie(true);
+
+			Cookie cookieObject = Create_Cookie(url, cookie);
+			if (cookieObject != null)
+			{
+				try
+				{
+					cookieManager.SetCookie(cookieObject.Domain, cookie);
+
+					if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+						cookieManager.Flush();
+					else
+						CookieSyncManager.Instance.Sync();
+				}
+				catch (Exception)
+				{
+				}
+			}
+		}
+
+		public void DeleteAllCookiesForUrl(string url)
+		{
+
+			cookieManager.RemoveSessionCookie();
+			cookieManager.RemoveExpiredCookie();
+
+			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+				cookieManager.Flush();
+			else
+				CookieSyncManager.Instance.Sync();
+		}
+
+		public void DeleteAllCookies()
+		{
+			cookieManager.RemoveAllCookie();
+
+			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+				cookieManager.Flush();
+			else
+				CookieSyncManager.Instance.Sync();
+		}
+
+		public void DeleteCookie(Cookie cookie)
+		{
+			throw new NotSupportedException();
+		}
+
+		Cookie Create_Cookie(string url, string cookie)
+		{
+			string[] keyValuePairs = cookie.Split(';');
+			Cookie webKitCookie = new Cookie();
+
+			if (keyValuePairs.Length > 0)
+			{
+
+				string[] nameValues = keyValuePairs[0].Split('=');
+
+				webKitCookie.Name = nameValues[0].Trim();
+				webKitCookie.Value = nameValues[1].Trim();
+
+				for (int index = 0; index < keyValuePairs.Length; index++)
+				{
+					string[] attribute = keyValuePairs[index].Split('=');
+
+					string attributeName = attribute[0].Trim();
+					string attributeValue = string.Empty;
+
+					if (attribute.Length > 1)
+					{
+						attributeValue = attribute[1].Trim();
+					}
+
+					switch (attributeName.ToString().ToLower())
+					{
+						case "path":
+							webKitCookie.Path = attributeValue;
+							break;
+						case "expires":
+							if (!string.IsNullOrWhiteSpace(attributeValue))
+							{
+								webKitCookie.Expires = Convert.ToDateTime(attributeValue);
+							}
+							break;
+						case "secure":
+							webKitCookie.Secure = true;
+							break;
+						case "httponly":
+							webKitCookie.HttpOnly = true;
+							break;
+						case "comment":
+							webKitCookie.Comment = attributeValue;
+							break;
+						case "commenturl":
+							webKitCookie.CommentUri = new Uri(attributeValue);
+							break;
+						case "discard":
+							webKitCookie.Discard = Convert.ToBoolean(attributeValue);
+							break;
+						case "domain":
+							webKitCookie.Domain = attributeValue.ToLower();
+							break;
+
+					}
+				}
+
+				if (string.IsNullOrWhiteSpace(webKitCookie.Domain))
+				{
+					webKitCookie.Domain = new Uri(url).Host.ToString();
+				}
+				if (string.IsNullOrWhiteSpace(webKitCookie.Path))
+				{
+					webKitCookie.Path = "/";
+				}
+			}
+			return webKitCookie;
+		}
+	}
+}

@@ -22,6 +22,15 @@ namespace DrataLix
 
         public Color BackgroundColor { get; set; } = Color.White;
 
+        // The menu lists set the same values under these names.
+        public string Title { get => Name; set => Name = value; }
+        public ImageSource ImageSource { get => ImageUrl; set => ImageUrl = value; }
+        public NavigationPage PageInstance { get => ModalNavigationPage; set => ModalNavigationPage = value; }
+
+        public MenuCategory()
+        {
+        }
+
         public MenuCategory(string name, Func<Page> pageFn, ImageSource imageUrl,
             string id, string textColor = null, 
             FontAttributes fontBold = FontAttributes.None, 

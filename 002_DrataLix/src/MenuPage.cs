@@ -415,8 +415,8 @@ namespace DrataLix
 							},
 							ImageSource = ImageSource.FromFile("registry_icon"),
 							ID = "viewMyGiftRegistry",
-							TextColor = "#FFFFFF",
-                            BackgroundColor = "#89B2B4"
+							TextColor = Color.FromHex("#FFFFFF"),
+                            BackgroundColor = Color.FromHex("#89B2B4")
 						});						
 					}
 					else

@@ -5,8 +5,14 @@ using Xamarin.Forms;
 
 namespace DrataLix.Core
 {
-	public static class App
+	public partial class App : Application
     {
+        public App()
+        {
+            InitializeComponent();
+            InitAsync();
+            MainPage = new DratalixMasterDetailPage();
+        }
 
         public static void InitAsync()
 		{

@@ -25,7 +25,8 @@ namespace DrataLix.Core
 			ELRARIO,
 			ZALSAREX,
 			SOLRORIO,
-			ELDERALMETRA
+			ELDERALMETRA,
+			JALREVIA
 		}
 
 		/// <summary>

@@ -9,6 +9,8 @@ using DrataLix.Core.ViewModels;
 
 namespace DrataLix.Pages
 {
+    public class CouponPageXaml : BaseContentPage<CouponViewModel> { public CouponPageXaml() : base(false) { } }
+
     public partial class CouponPage : CouponPageXaml
     {
         public CouponPage(Coupon2 coupon)

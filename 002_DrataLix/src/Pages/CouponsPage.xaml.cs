@@ -3,9 +3,12 @@ using System.Collections.Generic;
 using DrataLix.Core;
 using Xamarin.Forms;
 using DrataLix.Core.Models;
+using DrataLix.Core.ViewModels;
 
 namespace DrataLix.Pages
 {
+    public class CouponsPageXaml : BaseContentPage<CouponsViewModel> { public CouponsPageXaml() : base(false) { } }
+
     public partial class CouponsPage : CouponsPageXaml
     {
         public CouponsPage()

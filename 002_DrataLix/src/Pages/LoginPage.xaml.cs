@@ -1,6 +1,7 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using DrataLix.Core;
+using DrataLix.Core.ViewModels;
 
 namespace DrataLix.Pages
 {

@@ -61,7 +61,7 @@ namespace DrataLix.Core.Services
             var uri = new Uri(url);
             var target = backEnd == null ? uri : new Uri(new Uri(backEnd), uri.PathAndQuery);
             var request = new HttpRequestMessage(method, target) { Content = content };
-            if (useCookies)
+            if (useCookies && cookies.Count > 0)
                 request.Headers.Add("Cookie", cookies.GetCookieHeader(CookieStoreUri));
             var response = await client.SendAsync(request).ConfigureAwait(false);
             if (useCookies && response.Headers.TryGetValues("Set-Cookie", out var setCookies))

@@ -10,7 +10,7 @@ namespace ElnoNix.Push.InApp
 	 * </summary>
 	 */
 	[global::Android.Runtime.Register ("com/elnonix/push/iam/InAppMessageManager", DoNotGenerateAcw=true)]
-	public class InAppMessageManager : global::ElnoNix.Push.InApp.AirshipComponent {
+	public class InAppMessageManager : global::ElnoNix.AirshipComponent {
 		/**
 		 * <summary>
 		 * Flag used to exclude a message from being shown automatically.

@@ -1,0 +1,256 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using DrataLix.Core;
+using DrataLix.Core.Helpers;
+using DrataLix.Core.Models;
+using DrataLix.Core.Services;
+using DrataLix.Core.ViewModels;
+using DrataLix.Pages;
+using Plugin.Fingerprint;
+using Plugin.Fingerprint.Abstractions;
+using Xamarin.Forms;
+using Xunit;
+
+namespace DrataLix.Tests
+{
+    public class JobTests
+    {
+        const string User = "shopper@example.com", Password = "Secret#1";
+
+        public JobTests()
+        {
+            TestHost.Start();
+            AccountService.Instance.SignOutAccountAsync(true).Wait();
+        }
+
+        static DratalixMasterDetailPage StartApp() => (DratalixMasterDetailPage)new App().MainPage;
+
+        static WebViewPage Shown(DratalixMasterDetailPage root) => (WebViewPage)((NavigationPage)root.Detail).CurrentPage;
+
+        [Fact]
+        public void AppStartsOnTheShopAndFollowsDeepLinks()
+        {
+            var root = StartApp();
+            Assert.Equal("shopPage", Shown(root).ViewModel.Title);
+
+            var link = new Dictionary<string, string> { { "menuName", "findAStoreFromPush" }, { "searchParam", "" } };
+            MessagingCenter.Send((App)Application.Current, "changeMenuIntent", link);
+            Assert.Equal("storeLocatePage", Shown(root).ViewModel.Title);
+
+            link = new Dictionary<string, string> { { "menuName", "shopFromDeepLinkPush" }, { "searchParam", "/sale" } };
+            MessagingCenter.Send((App)Application.Current, "changeMenuIntent", link);
+            Assert.Equal("shopPage", Shown(root).ViewModel.Title);
+            Assert.Equal(WebViewPage.constructDeepLinkShopUrl("/sale"), Shown(root).ViewModel.Url);
+        }
+
+        [Fact]
+        public async Task SignInRemembersCredentialsOnlyWhenAsked()
+        {
+            Settings.RememberUserCredentials = true;
+            Assert.True(await AccountService.Instance.LoginToAccountAsync(User, Password));
+            Assert.True(AccountService.Instance.getIsLoggedIn());
+            Assert.Equal("Pat", Constants.userFirstName);
+            Assert.Equal(Password, (await AccountService.Instance.GetUserAsync(User)).Password);
+            Assert.Contains(AccountService.Instance.getCouponList(), c => c.CouponType == "Loyalty");
+            Assert.DoesNotContain(AccountService.Instance.getCouponList(), c => c.Name == "Expired $5");
+
+            await AccountService.Instance.SignOutAccountAsync(true);
+            Assert.Null(await AccountService.Instance.GetUserAsync(User));
+
+            Settings.RememberUserCredentials = false;
+            Assert.True(await AccountService.Instance.LoginToAccountAsync(User, Password));
+            Assert.Null(await AccountService.Instance.GetUserAsync(User));
+        }
+
+        [Fact]
+        public async Task WrongPasswordIsRefused()
+        {
+            await AccountService.Instance.LoginToAccountAsync(User, "wrong");
+            Assert.False(AccountService.Instance.getIsLoggedIn());
+            Assert.All(AccountService.Instance.getCouponList(), c => Assert.Equal("Store Coupon", c.CouponType));
+            Assert.False(await AccountService.Instance.LoginToAccountAsync(User, ""));
+        }
+
+        [Fact]
+        public async Task WebsiteSignInUsesTheStoredPasswordAndSessionLogin()
+        {
+            Settings.RememberUserCredentials = true;
+            Assert.False(await AccountService.Instance.LoginToAccountAsync(User, isAutoLogin: true));
+            Assert.True(await AccountService.Instance.LoginToWebSite(User, Password));
+            Assert.True(AccountService.Instance.getIsLoggedIn());
+            Assert.True(await AccountService.Instance.LoginToAccountAsync(User, isAutoLogin: true));
+            Assert.False(await AccountService.Instance.LoginToWebSite(User, "wrong"));
+        }
+
+        class Sensor : IFingerprint
+        {
+            public bool Present, Accepts;
+            public int Asked;
+            public bool IsAvailable => Present;
+            public Task<FingerprintAuthenticationResult> AuthenticateAsync(string reason, System.Threading.CancellationToken token = default)
+            {
+                Asked++;
+                return Task.FromResult(new FingerprintAuthenticationResult { Authenticated = Accepts });
+            }
+        }
+
+        [Fact]
+        public async Task FingerprintSignInOnlyWhenTheSensorIsThere()
+        {
+            var sensor = new Sensor();
+            CrossFingerprint.Current = sensor;
+            var successes = 0;
+            MessagingCenter.Subscribe<LoginViewModel>(this, Constants.LoginSuccessful, _ => successes++);
+            try
+            {
+                var vm = new LoginViewModel();
+                vm.LoginCommand.Execute(null);
+                Assert.Equal(0, sensor.Asked);
+
+                sensor.Present = sensor.Accepts = true;
+                vm.LoginCommand.Execute(null);
+                await Task.Delay(100);
+                Assert.Equal(1, sensor.Asked);
+                Assert.Equal(1, successes);
+            }
+            finally
+            {
+                MessagingCenter.Unsubscribe<LoginViewModel>(this, Constants.LoginSuccessful);
+            }
+        }
+
+        [Fact]
+        public async Task SignOutClearsTheSessionAndKeepsStoreCoupons()
+        {
+            await AccountService.Instance.LoginToAccountAsync(User, Password);
+            var signedOut = false;
+            MessagingCenter.Subscribe<object>(this, Constants.AccountSignedOutEvent, _ => signedOut = true);
+            await AccountService.Instance.SignOutAccountAsync();
+            MessagingCenter.Unsubscribe<object>(this, Constants.AccountSignedOutEvent);
+
+            Assert.True(signedOut);
+            Assert.False(AccountService.Instance.getIsLoggedIn());
+            Assert.NotEmpty(AccountService.Instance.getCouponList());
+            Assert.All(AccountService.Instance.getCouponList(), c => Assert.Equal("Store Coupon", c.CouponType));
+            var cookies = TestHost.Cookies.Jar.GetCookies(new Uri(Constants.ShopUrl));
+            Assert.Equal(Constants.MobileHeaderSupressionCookieName, Assert.Single(cookies).Name);
+        }
+
+        [Fact]
+        public async Task CouponsComeFromTheBackEndAndAreCached()
+        {
+            var coupons = await CommerceService.Instance.GetCoupons();
+            Assert.Equal("Weekend Sale", Assert.Single(coupons).Name);
+            TestHost.Server.Stop();
+            try
+            {
+                Assert.Equal("Weekend Sale", Assert.Single(await CommerceService.Instance.GetCoupons()).Name);
+            }
+            finally
+            {
+                TestHost.Server.Restart();
+            }
+        }
+
+        [Fact]
+        public async Task CouponListsAreGroupedByType()
+        {
+            var coupons = new CouponsViewModel();
+            await coupons.InitAsync();
+            var loyalty = new LoyaltyCouponListViewModel();
+            await loyalty.InitAsync();
+            var loveStyle = new LSCouponListViewModel();
+            await loveStyle.InitAsync();
+
+            await AccountService.Instance.LoginToAccountAsync(User, Password);
+
+            var groups = coupons.GroupedItems.Where(g => g.Count > 0).Select(g => g.Name).ToList();
+            Assert.Equal(new[] { "YOUR REWARDS", "REWARDS", "CURRENT COUPONS" }, groups);
+            Assert.Equal("LOY20.1001", loyalty.GroupedLoyaltyItems.SelectMany(g => g).Single().CouponCode);
+            Assert.Equal("LS10.2002", loveStyle.GroupedLSItems.SelectMany(g => g).Single().CouponCode);
+        }
+
+        [Fact]
+        public async Task StoreLocationsListTheStores()
+        {
+            var vm = new StoreLocationsViewModel();
+            await vm.InitAsync();
+            Assert.Equal(4, vm.Stores.Count);
+        }
+
+        [Fact]
+        public void AppInstructionsAreShownOnce()
+        {
+            Settings.AppInstructionsShown = false;
+            var root = StartApp();
+            var shop = Shown(root);
+            shop.SendAppearing();
+            Assert.True(Settings.AppInstructionsShown);
+            var help = Assert.IsType<HelpCarouselPage>(Assert.Single(shop.Navigation.ModalStack));
+            Assert.True(((HelpCarouselViewModel)help.BindingContext).HelpPages.Last().IsLastAndIntro);
+            shop.SendDisappearing();
+            shop.SendAppearing();
+            Assert.Single(shop.Navigation.ModalStack);
+        }
+
+        [Fact]
+        public void SocialMediaLinksGoToTheExternalBrowser()
+        {
+            Assert.True(SocialMediaUrlChecker.IsSocialMediaGoToExternalBroswer(new Uri("https://www.pinterest.com/pin/create/button/?url=x")));
+            Assert.True(SocialMediaUrlChecker.IsSocialMediaGoToExternalBroswer(new Uri("https://www.instagram.com/bontonstyle")));
+            Assert.False(SocialMediaUrlChecker.IsSocialMediaGoToExternalBroswer(new Uri("https://www.instagram.com/someoneelse")));
+            Assert.False(SocialMediaUrlChecker.IsSocialMediaGoToExternalBroswer(new Uri(Constants.ShopUrl)));
+            Assert.False(SocialMediaUrlChecker.IsSocialMediaGoToExternalBroswer(null));
+        }
+
+        [Fact]
+        public void PendingShopDeepLinkOpensOnlyWhileFresh()
+        {
+            Settings.PendingUrlForShopDeepLink = "/dresses";
+            Settings.PendingUrlForShopDeepLinkCreateTimeStamp = DateTime.Now;
+            Assert.Equal(WebViewPage.constructDeepLinkShopUrl("/dresses", true), Shown(StartApp()).ViewModel.Url);
+
+            Settings.PendingUrlForShopDeepLinkCreateTimeStamp = DateTime.Now.AddMinutes(-1);
+            Assert.Equal(Constants.MobileHomePage, Shown(StartApp()).ViewModel.Url);
+            Settings.PendingUrlForShopDeepLink = null;
+        }
+
+        [Fact]
+        public void ScannedCodeOpensTheShopSearch()
+        {
+            Settings.ScannerInstructionsShown = true;
+            var root = StartApp();
+            var scanner = new ScannerPage();
+            scanner.SendAppearing();
+            var writer = new ZXing.BarcodeWriterPixelData { Format = ZXing.BarcodeFormat.CODE_128, Options = { Width = 300, Height = 100 } };
+            var pixels = writer.Write("400100200");
+            scanner.Scanner.ProcessFrame(new ZXing.RGBLuminanceSource(pixels.Pixels, pixels.Width, pixels.Height, ZXing.RGBLuminanceSource.BitmapFormat.BGRA32));
+            Assert.Equal(Constants.ScannerSearchUrl + "400100200", Shown(root).ViewModel.Url);
+        }
+
+        [Fact]
+        public void ScannerInstructionsAreShownOnce()
+        {
+            Settings.ScannerInstructionsShown = false;
+            var scanner = new ScannerPage();
+            var nav = new NavigationPage(scanner);
+            scanner.SendAppearing();
+            Assert.True(Assert.IsType<HelpCarouselPage>(Assert.Single(scanner.Navigation.ModalStack)) != null);
+            Assert.True(Settings.ScannerInstructionsShown);
+        }
+
+        [Fact]
+        public void MenuCategoriesOpenTheirPagesAndDrillDown()
+        {
+            var root = StartApp();
+            var menu = (MenuPage)((NavigationPage)root.Master).CurrentPage;
+            var store = menu.Categories.Single(c => c.Name == "Find a Store");
+            Assert.Equal("storeLocatePage", ((WebViewPage)((NavigationPage)store.PageFn()).CurrentPage).ViewModel.Title);
+
+            var service = Assert.IsType<MenuDrillDownPage>(menu.Categories.Single(c => c.Name == "Customer Service").PageFn());
+            Assert.IsType<MenuDrillDownPage>(menu.Categories.Single(c => c.Name == "Shop by Category").PageFn());
+        }
+    }
+}

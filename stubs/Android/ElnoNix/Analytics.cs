@@ -2,15 +2,15 @@
 using System;
 using System.Collections.Generic;
 using JniHost;
-using Json = Newtonsoft.Json.Linq;
+using NJ = Newtonsoft.Json.Linq;
 
 namespace Com.Elnonix.Json
 {
 	[JavaClass ("com/elnonix/json/JsonMap")]
 	public class JsonMap : JObject
 	{
-		public readonly Json.JObject Map;
-		public JsonMap (Json.JObject map) { Map = map; }
+		public readonly NJ.JObject Map;
+		public JsonMap (NJ.JObject map) { Map = map; }
 		public override string toString () => Map.ToString (Newtonsoft.Json.Formatting.None);
 	}
 }

@@ -8,7 +8,7 @@ using JniHost;
 using Com.Elnonix.Analytics;
 using Com.Elnonix.Json;
 using Com.Elnonix.Push.Notifications;
-using Json = Newtonsoft.Json.Linq;
+using NJ = Newtonsoft.Json.Linq;
 
 namespace Com.Elnonix.Push.Notifications
 {
@@ -33,7 +33,7 @@ namespace Com.Elnonix.Push.Iam
 
 		public static InAppMessage parse (string json)
 		{
-			var j = Json.JObject.Parse (json);
+			var j = NJ.JObject.Parse (json);
 			return new InAppMessage {
 				Json = json,
 				Id = (string) j ["id"] ?? Guid.NewGuid ().ToString (),
@@ -41,13 +41,13 @@ namespace Com.Elnonix.Push.Iam
 				Expiry = (long?) j ["expiry"] ?? 0,
 				Duration = (long?) j ["duration"] ?? 15000,
 				ClickActions = Actions (j ["on_click"]),
-				Buttons = (j ["buttons"] as Json.JArray ?? new Json.JArray ()).Select (b => new NotificationActionButton {
+				Buttons = (j ["buttons"] as NJ.JArray ?? new NJ.JArray ()).Select (b => new NotificationActionButton {
 					Id = (string) b ["id"], Title = (string) b ["title"], Actions = Actions (b ["actions"]) }).ToList (),
 			};
 		}
 
-		static Dictionary<string, string> Actions (Json.JToken actions)
-			=> (actions as Json.JObject)?.Properties ().ToDictionary (p => p.Name, p => p.Value.ToString ()) ?? new Dictionary<string, string> ();
+		static Dictionary<string, string> Actions (NJ.JToken actions)
+			=> (actions as NJ.JObject)?.Properties ().ToDictionary (p => p.Name, p => p.Value.ToString ()) ?? new Dictionary<string, string> ();
 
 		public bool IsExpired => Expiry > 0 && Expiry <= DateTimeOffset.UtcNow.ToUnixTimeMilliseconds ();
 
@@ -237,25 +237,25 @@ namespace Com.Elnonix.Push.Iam
 		public InAppMessage Message;
 		public void Init (InAppMessage message) { Message = message; }
 		public override string getType () => "in_app_display";
-		public override JsonMap getEventData () => new JsonMap (new Json.JObject { ["id"] = Message.Id });
+		public override JsonMap getEventData () => new JsonMap (new NJ.JObject { ["id"] = Message.Id });
 	}
 
 	[JavaClass ("com/elnonix/push/iam/ResolutionEvent")]
 	public class ResolutionEvent : Event
 	{
 		readonly string id;
-		readonly Json.JObject resolution;
+		readonly NJ.JObject resolution;
 
 		ResolutionEvent (InAppMessage message, string type, long? displayTime)
 		{
 			id = message.Id;
-			resolution = new Json.JObject { ["type"] = type };
+			resolution = new NJ.JObject { ["type"] = type };
 			if (displayTime != null)
 				resolution ["display_time"] = (displayTime.Value / 1000.0).ToString ("0.000", CultureInfo.InvariantCulture);
 		}
 
 		public override string getType () => "in_app_resolution";
-		public override JsonMap getEventData () => new JsonMap (new Json.JObject { ["id"] = id, ["resolution"] = resolution });
+		public override JsonMap getEventData () => new JsonMap (new NJ.JObject { ["id"] = id, ["resolution"] = resolution });
 
 		public static ResolutionEvent createButtonClickedResolutionEvent (Android.Content.Context context, InAppMessage message, NotificationActionButton button, long displayTime)
 		{

@@ -62,22 +62,28 @@ namespace Android.Runtime
 		public static void CallStaticVoidMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) => Call (IntPtr.Zero, jmethod, parms, false);
 		public static IntPtr CallStaticObjectMethod (IntPtr jclass, IntPtr jmethod, JValue* parms) => Vm.ToHandle (Call (IntPtr.Zero, jmethod, parms, false));
 
-		public static IntPtr StartCreateInstance (Type type, string jniCtorSignature, JValue* constructorParameters = null)
+		public static IntPtr StartCreateInstance (Type type, string jniCtorSignature) => StartCreateInstance (type, jniCtorSignature, null);
+		public static IntPtr StartCreateInstance (string jniClassName, string jniCtorSignature) => StartCreateInstance (jniClassName, jniCtorSignature, null);
+		public static IntPtr StartCreateInstance (IntPtr jniClass, IntPtr jconstructorId) => StartCreateInstance (jniClass, jconstructorId, null);
+		public static void FinishCreateInstance (IntPtr instance, string jniCtorSignature) => FinishCreateInstance (instance, jniCtorSignature, null);
+		public static void FinishCreateInstance (IntPtr instance, IntPtr jclass, IntPtr jconstructorId) => FinishCreateInstance (instance, jclass, jconstructorId, null);
+
+		public static IntPtr StartCreateInstance (Type type, string jniCtorSignature, JValue* constructorParameters)
 			=> Vm.NewRef (Vm.Alloc (Vm.ClassOf (type)));
 
-		public static IntPtr StartCreateInstance (string jniClassName, string jniCtorSignature, JValue* constructorParameters = null)
+		public static IntPtr StartCreateInstance (string jniClassName, string jniCtorSignature, JValue* constructorParameters)
 			=> Vm.NewRef (Vm.Alloc (Vm.FindClass (jniClassName)));
 
-		public static IntPtr StartCreateInstance (IntPtr jniClass, IntPtr jconstructorId, JValue* constructorParameters = null)
+		public static IntPtr StartCreateInstance (IntPtr jniClass, IntPtr jconstructorId, JValue* constructorParameters)
 			=> Vm.NewRef (Vm.Alloc ((JClass) Vm.Get (jniClass)));
 
-		public static void FinishCreateInstance (IntPtr instance, string jniCtorSignature, JValue* constructorParameters = null)
+		public static void FinishCreateInstance (IntPtr instance, string jniCtorSignature, JValue* constructorParameters)
 		{
 			var obj = Vm.Get (instance);
 			FinishCreateInstance (instance, IntPtr.Zero, Vm.MethodId (obj.Class, "<init>", jniCtorSignature), constructorParameters);
 		}
 
-		public static void FinishCreateInstance (IntPtr instance, IntPtr jclass, IntPtr jconstructorId, JValue* constructorParameters = null)
+		public static void FinishCreateInstance (IntPtr instance, IntPtr jclass, IntPtr jconstructorId, JValue* constructorParameters)
 			=> Call (instance, jconstructorId, constructorParameters, false);
 
 		public static IntPtr NewString (string text) => Vm.ToHandle (text);

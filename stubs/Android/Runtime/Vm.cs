@@ -310,7 +310,7 @@ namespace JniHost
 					"Z" => p == typeof (bool), "I" => p == typeof (int), "J" => p == typeof (long),
 					"F" => p == typeof (float), "D" => p == typeof (double),
 					"Ljava/lang/String;" => p == typeof (string) || p == typeof (object),
-					_ => !p.IsPrimitive && p != typeof (string),
+					_ => !p.IsPrimitive && p != typeof (string) && typeof (JList).IsAssignableFrom (p) == types [i].StartsWith ("Ljava/util/"),
 				};
 				if (!ok)
 					return false;

@@ -7,6 +7,8 @@ using DrataLix;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(DrataLix.CouponFrame), typeof(DrataLix.Droid.AndroidCouponFrame))]
+
 namespace DrataLix.Droid
 {
     public class AndroidCouponFrame : FrameRenderer

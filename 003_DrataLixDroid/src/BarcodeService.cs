@@ -5,6 +5,8 @@ using DrataLix.Core;
 using ZXing;
 using ZXing.Mobile;
 
+[assembly: Dependency(typeof(DrataLix.Droid.BarcodeService))]
+
 namespace DrataLix.Droid
 {
     public class BarcodeService : IBarcodeService

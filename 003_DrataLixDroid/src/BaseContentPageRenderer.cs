@@ -2,6 +2,8 @@ using Plugin.CurrentActivity;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(DrataLix.DrataLixContentPage), typeof(DrataLix.Droid.BaseContentPageRenderer))]
+
 namespace DrataLix.Droid
 {
     /// <summary>

@@ -10,6 +10,8 @@ using Android.Runtime;
 using Android.Gms.Common.Apis;
 using Android.Gms.Tagmanager;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DrataLix.Droid.GoogleTagManagerService))]
+
 namespace DrataLix.Droid
 {
     /// <summary>

@@ -11,6 +11,9 @@ using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 
 
+[assembly: ResolutionGroupName("DrataLix")]
+[assembly: ExportEffect(typeof(DrataLix.Droid.PanelShadowEffect), "PanelShadowEffect")]
+
 namespace DrataLix.Droid
 {
     /// <summary>

@@ -2,6 +2,8 @@ using Android.Content;
 using Android.OS;
 using DrataLix.Core;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DrataLix.Droid.PlatformService))]
+
 namespace DrataLix.Droid
 {
     public class PlatformService : IPlatformService

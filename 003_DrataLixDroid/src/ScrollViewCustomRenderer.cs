@@ -5,6 +5,8 @@ using System.ComponentModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(ScrollView), typeof(Dratalix.Droid.ScrollViewCustomRenderer))]
+
 namespace Dratalix.Droid
 {
     public class ScrollViewCustomRenderer : ScrollViewRenderer

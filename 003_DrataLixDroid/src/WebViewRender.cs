@@ -17,6 +17,8 @@ using ElnoNix.Push;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(DrataLix.WebViewer), typeof(DrataLix.Droid.WebViewRender))]
+
 namespace DrataLix.Droid
 {
     public class WebViewRender : WebViewRenderer

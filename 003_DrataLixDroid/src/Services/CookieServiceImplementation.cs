@@ -5,6 +5,8 @@ using System.Net;
 using System.Linq;
 using Android.Webkit;
 
+[assembly: Xamarin.Forms.Dependency(typeof(DrataLix.Droid.Services.CookieServiceImplementation))]
+
 namespace DrataLix.Droid.Services
 {
 

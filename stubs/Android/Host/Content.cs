@@ -161,7 +161,7 @@ namespace Android.Content
         public bool Exported { get; set; }
     }
 
-    [AttributeUsage(AttributeTargets.Class)]
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class IntentFilterAttribute : Attribute
     {
         public IntentFilterAttribute(string[] actions) { Actions = actions; }
@@ -196,6 +196,8 @@ namespace Android.App
         {
             var a = (Application)Context;
             a.resources ??= new Content.Res.Resources(activity.GetType().Assembly);
+            if (!Started.Contains(activity))
+                Started.Add(activity);
         }
     }
 

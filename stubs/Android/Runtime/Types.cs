@@ -47,6 +47,13 @@ namespace Android.Runtime
 		public static Delegate CreateDelegate (Delegate dlg) => dlg;
 	}
 
+	public static class Extensions
+	{
+		// The same object seen through another of its Java types.
+		public static TResult JavaCast<TResult> (this IJavaObject instance) where TResult : class, IJavaObject =>
+			instance == null ? null : instance as TResult ?? throw new InvalidCastException (instance.GetType () + " is not " + typeof (TResult));
+	}
+
 	public static class ResourceIdManager
 	{
 		public static void UpdateIdValues () { }

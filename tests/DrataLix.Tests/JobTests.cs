@@ -25,24 +25,22 @@ namespace DrataLix.Tests
             AccountService.Instance.SignOutAccountAsync(true).Wait();
         }
 
-        static DratalixMasterDetailPage StartApp() => (DratalixMasterDetailPage)new App().MainPage;
+        static DratalixMasterDetailPage StartApp(string deepLink = null)
+        {
+            TestHost.Launch(deepLink);
+            return (DratalixMasterDetailPage)Application.Current.MainPage;
+        }
 
         static WebViewPage Shown(DratalixMasterDetailPage root) => (WebViewPage)((NavigationPage)root.Detail).CurrentPage;
 
         [Fact]
         public void AppStartsOnTheShopAndFollowsDeepLinks()
         {
-            var root = StartApp();
-            Assert.Equal("shopPage", Shown(root).ViewModel.Title);
-
-            var link = new Dictionary<string, string> { { "menuName", "findAStoreFromPush" }, { "searchParam", "" } };
-            MessagingCenter.Send((App)Application.Current, "changeMenuIntent", link);
-            Assert.Equal("storeLocatePage", Shown(root).ViewModel.Title);
-
-            link = new Dictionary<string, string> { { "menuName", "shopFromDeepLinkPush" }, { "searchParam", "/sale" } };
-            MessagingCenter.Send((App)Application.Current, "changeMenuIntent", link);
-            Assert.Equal("shopPage", Shown(root).ViewModel.Title);
-            Assert.Equal(WebViewPage.constructDeepLinkShopUrl("/sale"), Shown(root).ViewModel.Url);
+            Assert.Equal("shopPage", Shown(StartApp()).ViewModel.Title);
+            Assert.Equal("storeLocatePage", Shown(StartApp("com.carsons.connect://findastore")).ViewModel.Title);
+            var shop = Shown(StartApp("com.carsons.connect://shop/sale"));
+            Assert.Equal("shopPage", shop.ViewModel.Title);
+            Assert.Equal(WebViewPage.constructDeepLinkShopUrl(Constants.ShopUrl + "/sale", false), shop.ViewModel.Url);
         }
 
         [Fact]
@@ -134,8 +132,9 @@ namespace DrataLix.Tests
             Assert.False(AccountService.Instance.getIsLoggedIn());
             Assert.NotEmpty(AccountService.Instance.getCouponList());
             Assert.All(AccountService.Instance.getCouponList(), c => Assert.Equal("Store Coupon", c.CouponType));
-            var cookies = TestHost.Cookies.Jar.GetCookies(new Uri(Constants.ShopUrl));
-            Assert.Equal(Constants.MobileHeaderSupressionCookieName, Assert.Single(cookies).Name);
+            var cookies = Android.Webkit.CookieManager.Instance.GetCookie(Constants.ShopUrl);
+            Assert.StartsWith(Constants.MobileHeaderSupressionCookieName + "=", cookies);
+            Assert.DoesNotContain(";", cookies);
         }
 
         [Fact]

@@ -1,0 +1,69 @@
+using System;
+using System.IO;
+using System.Linq;
+using Android.Content;
+using DrataLix.Core;
+using DrataLix.Core.Helpers;
+using DrataLix.Core.Services;
+using DrataLix.Droid;
+using DrataLix.Droid.Services;
+using DrataLix.Pages;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+using Xunit;
+
+namespace DrataLix.Tests
+{
+    public class AndroidJobTests
+    {
+        public AndroidJobTests() => TestHost.Start();
+
+        static WebViewPage Shown() => (WebViewPage)((NavigationPage)((MasterDetailPage)Application.Current.MainPage).Detail).CurrentPage;
+
+        static Intent Push(string action, string deepLink)
+        {
+            var payload = new Android.OS.Bundle();
+            if (deepLink != null)
+                payload.PutString(Constants.DeepLinkEventKey, deepLink);
+            return new Intent(action).PutExtra("com.elnonix.push.EXTRA_PUSH_BUNDLE", payload);
+        }
+
+        [Fact]
+        public void Job11_HeadServicesAndRenderersServeTheCore()
+        {
+            Assert.IsType<CookieServiceImplementation>(DependencyService.Get<ICookieService>());
+            Assert.IsType<GoogleTagManagerService>(DependencyService.Get<IGoogleTagManager>());
+            Assert.False(Assert.IsType<PlatformService>(DependencyService.Get<IPlatformService>()).IsSimulator());
+
+            var png = new BinaryReader(DependencyService.Get<IBarcodeService>().ConvertImageStream("LOY20", 600, 100));
+            Assert.Equal(new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G' }, png.ReadBytes(4));
+            png.ReadBytes(12);
+            Assert.Equal(new byte[] { 0, 0, 2, 88, 0, 0, 0, 100 }, png.ReadBytes(8));
+
+            var shop = Shown();
+            Assert.IsType<BaseContentPageRenderer>(Platform.GetRenderer(shop));
+            Assert.IsType<WebViewRender>(Platform.GetRenderer(shop.FindByName<WebViewer>("webViewContainer")));
+        }
+
+        [Fact]
+        public void Job12_OpenedPushWithADeepLinkOpensTheShopThere()
+        {
+            new DratalixElnoNixBroadcastReceiver().OnReceive(Android.App.Application.Context, Push("com.elnonix.push.OPENED", "/sale"));
+            Assert.True(Com.Elnonix.UAirship.Shared.IsFlying);
+            Assert.Equal(WebViewPage.constructDeepLinkShopUrl("/sale", false), Shown().ViewModel.Url);
+            Assert.Equal("/sale", Settings.PendingUrlForShopDeepLink);
+            Settings.PendingUrlForShopDeepLink = null;
+        }
+
+        [Fact]
+        public void PushWithoutADeepLinkOrNotOpenedStartsNothing()
+        {
+            var started = Android.App.Application.Started.Count;
+            var receiver = new DratalixElnoNixBroadcastReceiver();
+            receiver.OnReceive(Android.App.Application.Context, Push("com.elnonix.push.OPENED", null));
+            receiver.OnReceive(Android.App.Application.Context, Push("com.elnonix.push.OPENED", " "));
+            receiver.OnReceive(Android.App.Application.Context, Push("com.elnonix.push.RECEIVED", "/sale"));
+            Assert.Equal(started, Android.App.Application.Started.Count);
+        }
+    }
+}

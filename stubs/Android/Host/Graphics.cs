@@ -1,7 +1,6 @@
 // Stand-in for Android.Graphics(.Drawables) of the Android OS: colors, paints, drawables and an ARGB bitmap that compresses to PNG.
 using System;
 using System.IO;
-using System.IO.Compression;
 
 namespace Android.Graphics
 {
@@ -74,50 +73,19 @@ namespace Android.Graphics
                 Array.Copy(colors, offset + row * stride, pixels, (y + row) * Width + x, width);
         }
 
-        // PNG: 8-bit RGBA, one zlib stream of unfiltered scanlines.
+        // PNG (8-bit RGBA) written by StbImageWriteSharp.
         public bool Compress(CompressFormat format, int quality, Stream stream)
         {
             if (format != CompressFormat.Png)
                 return false;
-            stream.Write(new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A });
-            var header = new byte[13];
-            BigEndian(header, 0, Width);
-            BigEndian(header, 4, Height);
-            header[8] = 8;
-            header[9] = 6;
-            Chunk(stream, "IHDR", header);
-            var raw = new MemoryStream();
-            using (var z = new ZLibStream(raw, CompressionLevel.Optimal, true))
-                for (int y = 0; y < Height; y++)
-                {
-                    z.WriteByte(0);
-                    for (int x = 0; x < Width; x++)
-                    {
-                        var c = new Color(pixels[y * Width + x]);
-                        z.Write(new[] { c.R, c.G, c.B, c.A });
-                    }
-                }
-            Chunk(stream, "IDAT", raw.ToArray());
-            Chunk(stream, "IEND", Array.Empty<byte>());
-            return true;
-        }
-
-        static void BigEndian(byte[] b, int at, int v) { b[at] = (byte)(v >> 24); b[at + 1] = (byte)(v >> 16); b[at + 2] = (byte)(v >> 8); b[at + 3] = (byte)v; }
-
-        static void Chunk(Stream s, string type, byte[] data)
-        {
-            var buf = new byte[data.Length + 12];
-            BigEndian(buf, 0, data.Length);
-            for (int i = 0; i < 4; i++) buf[4 + i] = (byte)type[i];
-            data.CopyTo(buf, 8);
-            uint crc = 0xFFFFFFFF;
-            for (int i = 4; i < 8 + data.Length; i++)
+            var rgba = new byte[pixels.Length * 4];
+            for (int i = 0; i < pixels.Length; i++)
             {
-                crc ^= buf[i];
-                for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? 0xEDB88320 ^ (crc >> 1) : crc >> 1;
+                var c = new Color(pixels[i]);
+                rgba[i * 4] = c.R; rgba[i * 4 + 1] = c.G; rgba[i * 4 + 2] = c.B; rgba[i * 4 + 3] = c.A;
             }
-            BigEndian(buf, 8 + data.Length, (int)~crc);
-            s.Write(buf);
+            new StbImageWriteSharp.ImageWriter().WritePng(rgba, Width, Height, StbImageWriteSharp.ColorComponents.RedGreenBlueAlpha, stream);
+            return true;
         }
     }
 }

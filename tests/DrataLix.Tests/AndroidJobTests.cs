@@ -43,6 +43,14 @@ namespace DrataLix.Tests
             var shop = Shown();
             Assert.IsType<BaseContentPageRenderer>(Platform.GetRenderer(shop));
             Assert.IsType<WebViewRender>(Platform.GetRenderer(shop.FindByName<WebViewer>("webViewContainer")));
+            Assert.IsType<PanelShadowEffect>(Effect.Resolve("DrataLix.PanelShadowEffect"));
+            Assert.IsType<Dratalix.Droid.ScrollViewCustomRenderer>(Platform.CreateRendererWithContext(new ScrollView(), Android.App.Application.Context));
+
+            DependencyService.Get<IGoogleTagManager>().Track_App_Page("Job11").Wait();
+            var layer = Android.Gms.Tagmanager.TagManagerClass.GetInstance(Android.App.Application.Context).DataLayer;
+            for (int i = 0; i < 100 && (string)layer.Get("content-name") != "Job11"; i++)
+                System.Threading.Thread.Sleep(20);
+            Assert.Equal("Job11", layer.Get("content-name"));
         }
 
         [Fact]

@@ -171,6 +171,28 @@ namespace DrataLix.Tests
             Assert.Equal("LS10.2002", loveStyle.GroupedLSItems.SelectMany(g => g).Single().CouponCode);
         }
 
+        static async Task<string> ReadBarcode(CouponViewModel vm)
+        {
+            for (int i = 0; i < 100 && vm.BarcodeImageSource == null; i++)
+                await Task.Delay(20);
+            var png = await ((StreamImageSource)vm.BarcodeImageSource).Stream(default);
+            var image = StbImageSharp.ImageResult.FromStream(png, StbImageSharp.ColorComponents.RedGreenBlueAlpha);
+            var source = new ZXing.RGBLuminanceSource(image.Data, image.Width, image.Height, ZXing.RGBLuminanceSource.BitmapFormat.RGBA32);
+            return new ZXing.BarcodeReaderGeneric().Decode(source)?.Text;
+        }
+
+        [Fact]
+        public async Task CouponPagesShowTheCouponWithItsBarcode()
+        {
+            await AccountService.Instance.LoginToAccountAsync(User, Password);
+            var coupons = AccountService.Instance.getCouponList();
+            var store = new CouponPage(coupons.Single(c => c.CouponType == "Store Coupon"));
+            Assert.Equal("STORE15.4004", await ReadBarcode(store.ViewModel));
+            Assert.Equal("STORE15.4004", store.ViewModel.BarcodeTitle);
+            Assert.Equal("LOY20.1001", await ReadBarcode(new YRCouponPage(coupons.Single(c => c.CouponType == "Loyalty")).ViewModel));
+            Assert.Equal("LS10.2002", await ReadBarcode(new LSRCouponPage(coupons.Single(c => c.CouponType == "Love Style")).ViewModel));
+        }
+
         [Fact]
         public async Task StoreLocationsListTheStores()
         {

@@ -227,6 +227,29 @@ namespace DrataLix.Tests
         }
 
         [Fact]
+        public async Task ShopPageReadsCartCountAndRegistryFromItsCookies()
+        {
+            await AccountService.Instance.LoginToAccountAsync(User, Password);
+            var root = StartApp();
+            var menu = (MenuPage)((NavigationPage)root.Master).CurrentPage;
+            var vm = Shown(root).ViewModel;
+            var page = new Dictionary<string, string>
+            {
+                ["jQuery.cookie('SHOPPINGCART10001')"] = "a|{\\\"totalQty\\\":\\\"3\\\"}",
+                ["jQuery.cookie('registry')"] = "true",
+                ["jQuery.cookie('registryMode')"] = Uri.EscapeDataString("{\"externalId\":\"R42\"}"),
+            };
+            vm.EvaluateJavascript = script => Task.FromResult(page.TryGetValue(script, out var v) ? v : "null");
+            vm.EvalCartCountJS();
+            vm.EvalRegistryMode();
+            for (int i = 0; i < 100 && (vm.CartCount != "3" || !menu.Categories.Any(c => c.ID == "viewMyGiftRegistry")); i++)
+                await Task.Delay(20);
+            Assert.Equal("3", vm.CartCount);
+            menu.Categories.Single(c => c.ID == "viewMyGiftRegistry").PageFn();
+            Assert.Equal(Constants.giftRegistryItem + "R42", vm.Url);
+        }
+
+        [Fact]
         public void PendingShopDeepLinkOpensOnlyWhileFresh()
         {
             Settings.PendingUrlForShopDeepLink = "/dresses";

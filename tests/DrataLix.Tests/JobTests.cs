@@ -38,6 +38,7 @@ namespace DrataLix.Tests
         {
             Assert.Equal("shopPage", Shown(StartApp()).ViewModel.Title);
             Assert.Equal("storeLocatePage", Shown(StartApp("com.carsons.connect://findastore")).ViewModel.Title);
+            Assert.IsType<AccountWebViewPage>(((NavigationPage)StartApp("com.carsons.connect://account").Detail).CurrentPage);
             var shop = Shown(StartApp("com.carsons.connect://shop/sale"));
             Assert.Equal("shopPage", shop.ViewModel.Title);
             Assert.Equal(WebViewPage.constructDeepLinkShopUrl(Constants.ShopUrl + "/sale", false), shop.ViewModel.Url);

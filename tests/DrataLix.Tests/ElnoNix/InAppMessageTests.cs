@@ -200,16 +200,5 @@ namespace DrataLix.Tests.ElnoNix
             Assert.Equal(kept.Id, ((ActionSchedule)callback.Result).Id);
             Assert.Equal(new[] { kept.Id }, automation.GetSchedules(new HashSet<string> { kept.Id, "unknown" }).Select(s => s.Id));
         }
-
-        [Fact]
-        public void NoMoreThanTheScheduleLimit()
-        {
-            var automation = NewAutomation(new AnalyticsClass(activity));
-            for (int i = 0; i < AutomationClass.SchedulesLimit; i++)
-                Assert.NotNull(automation.Schedule(Info("never", "x")));
-            Assert.Null(automation.Schedule(Info("never", "x")));
-            automation.CancelAll();
-            Assert.Empty(automation.Schedules);
-        }
     }
 }

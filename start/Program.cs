@@ -32,7 +32,7 @@ namespace DrataLix.Start
             {
                 var payload = new Android.OS.Bundle();
                 payload.PutString(DrataLix.Core.Constants.DeepLinkEventKey, args.ElementAtOrDefault(push + 1));
-                var intent = new Intent("com.elnonix.push.OPENED").PutExtra("com.elnonix.push.EXTRA_PUSH_BUNDLE", payload);
+                var intent = new Intent(Com.Elnonix.AirshipReceiver.ActionOpened).PutExtra(Com.Elnonix.AirshipReceiver.ExtraPushBundle, payload);
                 new DratalixElnoNixBroadcastReceiver().OnReceive(context, intent);
                 Console.WriteLine("Shown after the push: " + Shown());
             }

@@ -18,14 +18,14 @@ namespace DrataLix.Tests
     {
         public AndroidJobTests() => TestHost.Start();
 
-        static WebViewPage Shown() => (WebViewPage)((NavigationPage)((MasterDetailPage)Application.Current.MainPage).Detail).CurrentPage;
+        static WebViewPage Shown() => JobTests.Shown((DratalixMasterDetailPage)Application.Current.MainPage);
 
         static Intent Push(string action, string deepLink)
         {
             var payload = new Android.OS.Bundle();
             if (deepLink != null)
                 payload.PutString(Constants.DeepLinkEventKey, deepLink);
-            return new Intent(action).PutExtra("com.elnonix.push.EXTRA_PUSH_BUNDLE", payload);
+            return new Intent(action).PutExtra(Com.Elnonix.AirshipReceiver.ExtraPushBundle, payload);
         }
 
         [Fact]
@@ -56,7 +56,7 @@ namespace DrataLix.Tests
         [Fact]
         public void Job12_OpenedPushWithADeepLinkOpensTheShopThere()
         {
-            new DratalixElnoNixBroadcastReceiver().OnReceive(Android.App.Application.Context, Push("com.elnonix.push.OPENED", "/sale"));
+            new DratalixElnoNixBroadcastReceiver().OnReceive(Android.App.Application.Context, Push(Com.Elnonix.AirshipReceiver.ActionOpened, "/sale"));
             Assert.True(Com.Elnonix.UAirship.Shared.IsFlying);
             Assert.Equal(WebViewPage.constructDeepLinkShopUrl("/sale", false), Shown().ViewModel.Url);
             Assert.Equal("/sale", Settings.PendingUrlForShopDeepLink);
@@ -68,9 +68,9 @@ namespace DrataLix.Tests
         {
             var started = Android.App.Application.Started.Count;
             var receiver = new DratalixElnoNixBroadcastReceiver();
-            receiver.OnReceive(Android.App.Application.Context, Push("com.elnonix.push.OPENED", null));
-            receiver.OnReceive(Android.App.Application.Context, Push("com.elnonix.push.OPENED", " "));
-            receiver.OnReceive(Android.App.Application.Context, Push("com.elnonix.push.RECEIVED", "/sale"));
+            receiver.OnReceive(Android.App.Application.Context, Push(Com.Elnonix.AirshipReceiver.ActionOpened, null));
+            receiver.OnReceive(Android.App.Application.Context, Push(Com.Elnonix.AirshipReceiver.ActionOpened, " "));
+            receiver.OnReceive(Android.App.Application.Context, Push(Com.Elnonix.AirshipReceiver.ActionReceived, "/sale"));
             Assert.Equal(started, Android.App.Application.Started.Count);
         }
     }

@@ -31,7 +31,7 @@ namespace DrataLix.Tests
             return (DratalixMasterDetailPage)Application.Current.MainPage;
         }
 
-        static WebViewPage Shown(DratalixMasterDetailPage root) => (WebViewPage)((NavigationPage)root.Detail).CurrentPage;
+        internal static WebViewPage Shown(DratalixMasterDetailPage root) => (WebViewPage)((NavigationPage)root.Detail).CurrentPage;
 
         [Fact]
         public void AppStartsOnTheShopAndFollowsDeepLinks()

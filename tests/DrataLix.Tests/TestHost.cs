@@ -1,7 +1,6 @@
 // Test host: starts the back-end stand-in, then the app as the Android host does, MainActivity created with an Intent.
 using System;
 using System.IO;
-using System.Linq;
 using Android.Content;
 using DrataLix.Droid;
 
@@ -21,16 +20,14 @@ namespace DrataLix.Tests
             Launch();
         }
 
-        // Starts MainActivity with a plain launch Intent, or a deep link one; returns the created activity.
-        public static MainActivity Launch(string deepLink = null, Action<Intent> extras = null)
+        // Starts MainActivity with a plain launch Intent, or a deep link one.
+        public static void Launch(string deepLink = null)
         {
             var context = Android.App.Application.Context;
             var intent = new Intent(context, typeof(MainActivity)).AddFlags(ActivityFlags.NewTask);
             if (deepLink != null)
                 intent.Data = Android.Net.Uri.Parse(deepLink);
-            extras?.Invoke(intent);
             context.StartActivity(intent);
-            return (MainActivity)Android.App.Application.Started.Last();
         }
     }
 }

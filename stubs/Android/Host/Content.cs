@@ -196,8 +196,6 @@ namespace Android.App
         {
             var a = (Application)Context;
             a.resources ??= new Content.Res.Resources(activity.GetType().Assembly);
-            if (!Started.Contains(activity))
-                Started.Add(activity);
         }
     }
 

@@ -47,9 +47,15 @@ namespace DrataLix.Start
             }
         }
 
+        // The topmost page the user sees, then the pages that modal pages cover.
         static string Shown()
         {
-            var page = Application.Current.MainPage;
+            var main = Application.Current.MainPage;
+            return string.Join(" over ", main.Navigation.ModalStack.Reverse().Append(main).Select(Name));
+        }
+
+        static string Name(Page page)
+        {
             while (true)
             {
                 if (page is MasterDetailPage md) page = md.Detail;

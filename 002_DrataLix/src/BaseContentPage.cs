@@ -55,7 +55,7 @@ namespace DrataLix
             });
 
             BindingContext = this.ViewModel;
-            Task.Run(async () => { await this.ViewModel.InitAsync(); });
+            this.ViewModel.InitAsync();
         }
 
         public T ViewModel {

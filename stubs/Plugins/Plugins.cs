@@ -66,14 +66,15 @@ namespace Plugin.Fingerprint
 
     public static class CrossFingerprint
     {
-        // This machine has no fingerprint sensor; the platform head may hand in its own.
-        class NoSensor : IFingerprint
+        // The setting DRATALIX_FINGERPRINT gives this machine a sensor that accepts ("accept") or refuses ("refuse") the finger; with none, there is no sensor. The platform head may hand in its own.
+        class Sensor : IFingerprint
         {
-            public bool IsAvailable => false;
+            readonly string setting = System.Environment.GetEnvironmentVariable("DRATALIX_FINGERPRINT");
+            public bool IsAvailable => setting == "accept" || setting == "refuse";
             public Task<FingerprintAuthenticationResult> AuthenticateAsync(string reason, CancellationToken cancellationToken = default(CancellationToken)) =>
-                Task.FromResult(new FingerprintAuthenticationResult());
+                Task.FromResult(new FingerprintAuthenticationResult { Authenticated = setting == "accept" });
         }
 
-        public static IFingerprint Current { get; set; } = new NoSensor();
+        public static IFingerprint Current { get; set; } = new Sensor();
     }
 }

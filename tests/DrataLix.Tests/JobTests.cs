@@ -73,6 +73,19 @@ namespace DrataLix.Tests
         }
 
         [Fact]
+        public async Task AccountPageSignInSharesTheSessionWithTheWebViews()
+        {
+            var account = (AccountWebViewPage)((NavigationPage)StartApp("com.carsons.connect://account").Detail).CurrentPage;
+            account.FindByName<Entry>("username").Text = User;
+            account.FindByName<Entry>("password").Text = Password;
+            account.FindByName<Button>("btnLogin").SendClicked();
+            var cookies = DependencyService.Get<ICookieService>();
+            for (int i = 0; i < 100 && !(cookies.GetCookieNameAndValues(Constants.ShopUrl) ?? "").Contains("WC_USERSESSION="); i++)
+                await Task.Delay(20);
+            Assert.Contains("WC_USERSESSION=", cookies.GetCookieNameAndValues(Constants.ShopUrl));
+        }
+
+        [Fact]
         public async Task WebsiteSignInUsesTheStoredPasswordAndSessionLogin()
         {
             Settings.RememberUserCredentials = true;
@@ -159,17 +172,13 @@ namespace DrataLix.Tests
         {
             var coupons = new CouponsViewModel();
             await coupons.InitAsync();
-            var loyalty = new LoyaltyCouponListViewModel();
-            await loyalty.InitAsync();
-            var loveStyle = new LSCouponListViewModel();
-            await loveStyle.InitAsync();
 
             await AccountService.Instance.LoginToAccountAsync(User, Password);
 
             var groups = coupons.GroupedItems.Where(g => g.Count > 0).Select(g => g.Name).ToList();
             Assert.Equal(new[] { "YOUR REWARDS", "REWARDS", "CURRENT COUPONS" }, groups);
-            Assert.Equal("LOY20.1001", loyalty.GroupedLoyaltyItems.SelectMany(g => g).Single().CouponCode);
-            Assert.Equal("LS10.2002", loveStyle.GroupedLSItems.SelectMany(g => g).Single().CouponCode);
+            Assert.Equal("LOY20.1001", new LoyaltyCouponListPage().ViewModel.GroupedLoyaltyItems.SelectMany(g => g).Single().CouponCode);
+            Assert.Equal("LS10.2002", new LSCouponListPage().ViewModel.GroupedLSItems.SelectMany(g => g).Single().CouponCode);
         }
 
         static async Task<string> ReadBarcode(CouponViewModel vm)
@@ -195,26 +204,38 @@ namespace DrataLix.Tests
         }
 
         [Fact]
-        public async Task StoreLocationsListTheStores()
+        public async Task StoreLocationsListTheStoresAroundTheDevice()
         {
-            var vm = new StoreLocationsViewModel();
-            await vm.InitAsync();
-            Assert.Equal(4, vm.Stores.Count);
+            Environment.SetEnvironmentVariable("DRATALIX_LOCATION", "42.36,-71.06");
+            var page = new StoreLocationsPage();
+            var map = page.FindByName<Xamarin.Forms.Maps.Map>("map");
+            for (int i = 0; i < 250 && (map.VisibleRegion == null || page.ViewModel.Stores == null); i++)
+                await Task.Delay(20);
+            Assert.Equal(4, page.ViewModel.Stores.Count);
+            Assert.Equal(new Xamarin.Forms.Maps.Position(42.36, -71.06), map.VisibleRegion.Center);
         }
 
         [Fact]
-        public void AppInstructionsAreShownOnce()
+        public async Task AppInstructionsAreShownOnce()
         {
             Settings.AppInstructionsShown = false;
             var root = StartApp();
-            var shop = Shown(root);
-            shop.SendAppearing();
             Assert.True(Settings.AppInstructionsShown);
-            var help = Assert.IsType<HelpCarouselPage>(Assert.Single(shop.Navigation.ModalStack));
+            var help = Assert.IsType<HelpCarouselPage>(Assert.Single(root.Navigation.ModalStack));
             Assert.True(((HelpCarouselViewModel)help.BindingContext).HelpPages.Last().IsLastAndIntro);
-            shop.SendDisappearing();
-            shop.SendAppearing();
-            Assert.Single(shop.Navigation.ModalStack);
+            await help.Navigation.PopModalAsync();
+            Assert.Empty(root.Navigation.ModalStack);
+            Assert.Empty(StartApp().Navigation.ModalStack);
+        }
+
+        [Fact]
+        public void EmptySignInOnTheAccountPageShowsAnAlert()
+        {
+            var account = (AccountWebViewPage)((NavigationPage)StartApp("com.carsons.connect://account").Detail).CurrentPage;
+            var alerts = Forms.Alerts.Count;
+            account.FindByName<Button>("btnLogin").SendClicked();
+            var alert = Forms.Alerts[alerts];
+            Assert.Equal(("Login Error", "Please enter an email and password.", "OK"), (alert.Title, alert.Message, alert.Cancel));
         }
 
         [Fact]
@@ -262,27 +283,34 @@ namespace DrataLix.Tests
             Settings.PendingUrlForShopDeepLink = null;
         }
 
+        // The shop page's barcode toolbar button opens the scanner in a modal page.
+        static ScannerPage OpenScanner(DratalixMasterDetailPage root)
+        {
+            var barcode = Shown(root).ToolbarItems.Single(i => ((FileImageSource)i.IconImageSource).File == "barcode.png");
+            ((IMenuItemController)barcode).Activate();
+            return (ScannerPage)((NavigationPage)root.Navigation.ModalStack[0]).CurrentPage;
+        }
+
         [Fact]
         public void ScannedCodeOpensTheShopSearch()
         {
             Settings.ScannerInstructionsShown = true;
             var root = StartApp();
-            var scanner = new ScannerPage();
-            scanner.SendAppearing();
+            var scanner = OpenScanner(root);
             var writer = new ZXing.BarcodeWriterPixelData { Format = ZXing.BarcodeFormat.CODE_128, Options = { Width = 300, Height = 100 } };
             var pixels = writer.Write("400100200");
             scanner.Scanner.ProcessFrame(new ZXing.RGBLuminanceSource(pixels.Pixels, pixels.Width, pixels.Height, ZXing.RGBLuminanceSource.BitmapFormat.BGRA32));
             Assert.Equal(Constants.ScannerSearchUrl + "400100200", Shown(root).ViewModel.Url);
+            Assert.Empty(root.Navigation.ModalStack);
         }
 
         [Fact]
         public void ScannerInstructionsAreShownOnce()
         {
             Settings.ScannerInstructionsShown = false;
-            var scanner = new ScannerPage();
-            var nav = new NavigationPage(scanner);
-            scanner.SendAppearing();
-            Assert.True(Assert.IsType<HelpCarouselPage>(Assert.Single(scanner.Navigation.ModalStack)) != null);
+            var root = StartApp();
+            OpenScanner(root);
+            Assert.IsType<HelpCarouselPage>(root.Navigation.ModalStack[1]);
             Assert.True(Settings.ScannerInstructionsShown);
         }
 

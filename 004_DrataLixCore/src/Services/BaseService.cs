@@ -6,6 +6,7 @@ using System.Text;
 using System.Threading.Tasks;
 using Newtonsoft.Json;
 using Plugin.Connectivity;
+using Xamarin.Forms;
 
 namespace DrataLix.Core.Services
 {
@@ -15,7 +16,8 @@ namespace DrataLix.Core.Services
     }
 
     /// <summary>
-    /// HTTP calls to the shop's web back end. Cookies are kept per service for CookieStoreUri.
+    /// HTTP calls to the shop's web back end. Cookies are kept per service for CookieStoreUri, and
+    /// the cookies it sets are handed to the platform cookie store that the web views use.
     /// The setting DRATALIX_BACKEND (an origin such as http://127.0.0.1:5080) sends every request
     /// to that server instead, keeping path, query and cookies.
     /// </summary>
@@ -66,7 +68,10 @@ namespace DrataLix.Core.Services
             var response = await client.SendAsync(request).ConfigureAwait(false);
             if (useCookies && response.Headers.TryGetValues("Set-Cookie", out var setCookies))
                 foreach (var setCookie in setCookies)
+                {
                     cookies.SetCookies(CookieStoreUri, setCookie);
+                    DependencyService.Get<ICookieService>().SetCookie(CookieStoreUri.Scheme + "://" + CookieStoreUri.Host, setCookie);
+                }
             return response;
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for Android.Content/Android.App/Android.OS of the Android OS: contexts, intents, bundles, activities and receivers run in-process.
+// Stand-in for Android.Content/Android.App/Android.OS/Android.Locations of the Android OS: contexts, intents, bundles, activities and receivers run in-process; the location manager reports the position that DRATALIX_LOCATION sets.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -68,8 +68,12 @@ namespace Android.Content
         protected Context() { }
         protected Context(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
 
+        public const string LocationService = "location";
+
         public virtual Context ApplicationContext => Android.App.Application.Context;
         public virtual Res.Resources Resources => ApplicationContext.Resources;
+
+        public virtual Java.Lang.Object GetSystemService(string name) => name == LocationService ? Android.Locations.LocationManager.Instance : null;
 
         // Starts the intent's activity the way the system does: a new instance, given the intent, created.
         public virtual void StartActivity(Intent intent)
@@ -237,6 +241,45 @@ namespace Android.App
         public bool MainLauncher { get; set; }
         public Content.PM.ConfigChanges ConfigurationChanges { get; set; }
         public Content.PM.ScreenOrientation ScreenOrientation { get; set; }
+    }
+}
+
+namespace Android.Locations
+{
+    public enum Availability { OutOfService = 0, TemporarilyUnavailable = 1, Available = 2 }
+
+    public class Location : Java.Lang.Object
+    {
+        public Location(string provider) { Provider = provider; }
+        public string Provider { get; }
+        public double Latitude { get; set; }
+        public double Longitude { get; set; }
+    }
+
+    public interface ILocationListener : IJavaObject
+    {
+        void OnLocationChanged(Location location);
+        void OnProviderDisabled(string provider);
+        void OnProviderEnabled(string provider);
+        void OnStatusChanged(string provider, Availability status, OS.Bundle extras);
+    }
+
+    // This device's position is the setting DRATALIX_LOCATION ("latitude,longitude"); with none, no provider has a fix.
+    public class LocationManager : Java.Lang.Object
+    {
+        public const string GpsProvider = "gps";
+        internal static readonly LocationManager Instance = new LocationManager();
+
+        // The device does not move: the listener gets its position once, minTime after the request.
+        public void RequestLocationUpdates(string provider, long minTime, float minDistance, ILocationListener listener)
+        {
+            var position = Environment.GetEnvironmentVariable("DRATALIX_LOCATION")?.Split(',');
+            if (position?.Length != 2 || !double.TryParse(position[0], System.Globalization.CultureInfo.InvariantCulture, out var latitude)
+                || !double.TryParse(position[1], System.Globalization.CultureInfo.InvariantCulture, out var longitude))
+                return;
+            System.Threading.Tasks.Task.Delay(TimeSpan.FromMilliseconds(minTime))
+                .ContinueWith(_ => listener.OnLocationChanged(new Location(provider) { Latitude = latitude, Longitude = longitude }));
+        }
     }
 }
 

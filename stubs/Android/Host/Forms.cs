@@ -1,4 +1,4 @@
-// Stand-in for Xamarin.Forms.Platform.Android: Forms.Init without a device, FormsAppCompatActivity, renderer and effect bases, and a Platform that creates renderers for the shown elements.
+// Stand-in for Xamarin.Forms.Platform.Android: Forms.Init without a device, alerts logged and answered with their cancel button, FormsAppCompatActivity, renderer and effect bases, and a Platform that creates renderers for the shown elements and sends the pages Appearing and Disappearing.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -30,6 +30,7 @@ namespace Xamarin.Forms
     {
         public static Context Context { get; private set; }
         public static bool IsInitialized { get; private set; }
+        public static List<AlertArguments> Alerts { get; } = new List<AlertArguments>();
 
         public static void Init(Context activity, Bundle bundle)
         {
@@ -45,6 +46,14 @@ namespace Xamarin.Forms
             foreach (var asm in Device.GetAssemblies())
                 foreach (var a in asm.GetCustomAttributes<ExportRendererAttribute>())
                     Registrar.Registered.Register(a.Element, a.Renderer);
+            // No dialog here: an alert is logged with its buttons and answered with its cancel button.
+            MessagingCenter.Subscribe<Page, AlertArguments>(global::Android.App.Application.Context, Page.AlertSignalName, (page, alert) =>
+            {
+                var buttons = string.Join(", ", new[] { alert.Accept, alert.Cancel }.Where(b => b != null));
+                global::Android.Util.Log.Info("AlertDialog", $"{alert.Title}: {alert.Message} [{buttons}]");
+                lock (Alerts) Alerts.Add(alert);
+                alert.SetResult(false);
+            });
             IsInitialized = true;
         }
 
@@ -273,13 +282,44 @@ namespace Xamarin.Forms.Platform.Android
 
         public static IVisualElementRenderer GetRenderer(VisualElement element) => (IVisualElementRenderer)element.GetValue(RendererProperty);
 
-        // The renderer registered for the element's type (or its nearest base type) is made and given the element.
+        static readonly FieldInfo hasAppeared = typeof(Page).GetField("_hasAppeared", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        // The renderer registered for the element's type (or its nearest base type) is made and given the element, whose platform is then enabled.
         public static IVisualElementRenderer CreateRendererWithContext(VisualElement element, Context context)
         {
             var renderer = Registrar.Registered.GetHandlerForObject<IVisualElementRenderer>(element, context) ?? new DefaultRenderer();
             element.SetValue(RendererProperty, renderer);
             renderer.SetElement(element);
+            element.IsPlatformEnabled = true;
+            if (element is Page page)
+                TrackShownPages(page);
             return renderer;
+        }
+
+        // As Android's master-detail and navigation renderers: the pages shown get Appearing, and the ones they replace Disappearing.
+        static void TrackShownPages(Page page)
+        {
+            if (page is MasterDetailPage md)
+            {
+                md.Appearing += (s, e) => { md.Master?.SendAppearing(); md.Detail?.SendAppearing(); };
+                md.Disappearing += (s, e) => { md.Master?.SendDisappearing(); md.Detail?.SendDisappearing(); };
+                md.PropertyChanging += (s, e) => { if (e.PropertyName == nameof(md.Detail)) md.Detail?.SendDisappearing(); };
+                md.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(md.Detail) && (bool)hasAppeared.GetValue(md)) md.Detail.SendAppearing(); };
+            }
+            else if (page is NavigationPage nav)
+            {
+                EventHandler<NavigationEventArgs> changed = (s, e) =>
+                {
+                    var hidden = nav.Navigation.NavigationStack.Concat(e is PoppedToRootEventArgs r ? r.PoppedPages : new[] { e.Page });
+                    foreach (var p in hidden.Where(p => p != nav.CurrentPage).ToList())
+                        p.SendDisappearing();
+                    if ((bool)hasAppeared.GetValue(nav))
+                        nav.CurrentPage.SendAppearing();
+                };
+                nav.Pushed += changed;
+                nav.Popped += changed;
+                nav.PoppedToRoot += changed;
+            }
         }
 
         // Renders the element and its descendants that have no renderer yet.
@@ -325,9 +365,16 @@ namespace Xamarin.Forms.Platform.Android
                 LayoutInflater.Inflate(layout, root);
             SetContentView(root);
             application.DescendantAdded += (s, e) => Platform.Render(e.Element, this);
+            // As Android's platform: the page a modal page covers disappears, and appears again once the modal page is popped.
+            Page Top() => application.MainPage.Navigation.ModalStack.LastOrDefault() ?? application.MainPage;
+            application.ModalPushing += (s, e) => Top().SendDisappearing();
+            application.ModalPushed += (s, e) => { Platform.Render(e.Modal, this); e.Modal.SendAppearing(); };
+            application.ModalPopping += (s, e) => e.Modal.SendDisappearing();
+            application.ModalPopped += (s, e) => Top().SendAppearing();
             if (application.MainPage != null)
                 Platform.Render(application.MainPage, this);
             application.SendStart();
+            application.MainPage?.SendAppearing();
         }
     }
 }

@@ -33,6 +33,8 @@ namespace DrataLix.Tests
 
         internal static WebViewPage Shown(DratalixMasterDetailPage root) => (WebViewPage)((NavigationPage)root.Detail).CurrentPage;
 
+        static AccountWebViewPage OpenAccountPage() => (AccountWebViewPage)((NavigationPage)StartApp("com.carsons.connect://account").Detail).CurrentPage;
+
         [Fact]
         public void AppStartsOnTheShopAndFollowsDeepLinks()
         {
@@ -75,13 +77,12 @@ namespace DrataLix.Tests
         [Fact]
         public async Task AccountPageSignInSharesTheSessionWithTheWebViews()
         {
-            var account = (AccountWebViewPage)((NavigationPage)StartApp("com.carsons.connect://account").Detail).CurrentPage;
+            var account = OpenAccountPage();
             account.FindByName<Entry>("username").Text = User;
             account.FindByName<Entry>("password").Text = Password;
             account.FindByName<Button>("btnLogin").SendClicked();
             var cookies = DependencyService.Get<ICookieService>();
-            for (int i = 0; i < 100 && !(cookies.GetCookieNameAndValues(Constants.ShopUrl) ?? "").Contains("WC_USERSESSION="); i++)
-                await Task.Delay(20);
+            await TestHost.WaitUntil(() => (cookies.GetCookieNameAndValues(Constants.ShopUrl) ?? "").Contains("WC_USERSESSION="));
             Assert.Contains("WC_USERSESSION=", cookies.GetCookieNameAndValues(Constants.ShopUrl));
         }
 
@@ -183,8 +184,7 @@ namespace DrataLix.Tests
 
         static async Task<string> ReadBarcode(CouponViewModel vm)
         {
-            for (int i = 0; i < 100 && vm.BarcodeImageSource == null; i++)
-                await Task.Delay(20);
+            await TestHost.WaitUntil(() => vm.BarcodeImageSource != null);
             var png = await ((StreamImageSource)vm.BarcodeImageSource).Stream(default);
             var image = StbImageSharp.ImageResult.FromStream(png, StbImageSharp.ColorComponents.RedGreenBlueAlpha);
             var source = new ZXing.RGBLuminanceSource(image.Data, image.Width, image.Height, ZXing.RGBLuminanceSource.BitmapFormat.RGBA32);
@@ -209,8 +209,7 @@ namespace DrataLix.Tests
             Environment.SetEnvironmentVariable("DRATALIX_LOCATION", "42.36,-71.06");
             var page = new StoreLocationsPage();
             var map = page.FindByName<Xamarin.Forms.Maps.Map>("map");
-            for (int i = 0; i < 250 && (map.VisibleRegion == null || page.ViewModel.Stores == null); i++)
-                await Task.Delay(20);
+            await TestHost.WaitUntil(() => map.VisibleRegion != null && page.ViewModel.Stores != null, 250);
             Assert.Equal(4, page.ViewModel.Stores.Count);
             Assert.Equal(new Xamarin.Forms.Maps.Position(42.36, -71.06), map.VisibleRegion.Center);
         }
@@ -231,7 +230,7 @@ namespace DrataLix.Tests
         [Fact]
         public void EmptySignInOnTheAccountPageShowsAnAlert()
         {
-            var account = (AccountWebViewPage)((NavigationPage)StartApp("com.carsons.connect://account").Detail).CurrentPage;
+            var account = OpenAccountPage();
             var alerts = Forms.Alerts.Count;
             account.FindByName<Button>("btnLogin").SendClicked();
             var alert = Forms.Alerts[alerts];
@@ -264,8 +263,7 @@ namespace DrataLix.Tests
             vm.EvaluateJavascript = script => Task.FromResult(page.TryGetValue(script, out var v) ? v : "null");
             vm.EvalCartCountJS();
             vm.EvalRegistryMode();
-            for (int i = 0; i < 100 && (vm.CartCount != "3" || !menu.Categories.Any(c => c.ID == "viewMyGiftRegistry")); i++)
-                await Task.Delay(20);
+            await TestHost.WaitUntil(() => vm.CartCount == "3" && menu.Categories.Any(c => c.ID == "viewMyGiftRegistry"));
             Assert.Equal("3", vm.CartCount);
             menu.Categories.Single(c => c.ID == "viewMyGiftRegistry").PageFn();
             Assert.Equal(Constants.giftRegistryItem + "R42", vm.Url);

@@ -1,6 +1,7 @@
 // Test host: starts the back-end stand-in, then the app as the Android host does, MainActivity created with an Intent.
 using System;
 using System.IO;
+using System.Threading.Tasks;
 using Android.Content;
 using DrataLix.Droid;
 
@@ -28,6 +29,13 @@ namespace DrataLix.Tests
             if (deepLink != null)
                 intent.Data = Android.Net.Uri.Parse(deepLink);
             context.StartActivity(intent);
+        }
+
+        // Polls every 20 ms, at most the given number of times, until what the app does in the background is done.
+        public static async Task WaitUntil(Func<bool> done, int tries = 100)
+        {
+            for (int i = 0; i < tries && !done(); i++)
+                await Task.Delay(20);
         }
     }
 }

@@ -284,6 +284,8 @@ namespace Xamarin.Forms.Platform.Android
 
         static readonly FieldInfo hasAppeared = typeof(Page).GetField("_hasAppeared", BindingFlags.Instance | BindingFlags.NonPublic);
 
+        static bool HasAppeared(Page page) => (bool)hasAppeared.GetValue(page);
+
         // The renderer registered for the element's type (or its nearest base type) is made and given the element, whose platform is then enabled.
         public static IVisualElementRenderer CreateRendererWithContext(VisualElement element, Context context)
         {
@@ -304,7 +306,7 @@ namespace Xamarin.Forms.Platform.Android
                 md.Appearing += (s, e) => { md.Master?.SendAppearing(); md.Detail?.SendAppearing(); };
                 md.Disappearing += (s, e) => { md.Master?.SendDisappearing(); md.Detail?.SendDisappearing(); };
                 md.PropertyChanging += (s, e) => { if (e.PropertyName == nameof(md.Detail)) md.Detail?.SendDisappearing(); };
-                md.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(md.Detail) && (bool)hasAppeared.GetValue(md)) md.Detail.SendAppearing(); };
+                md.PropertyChanged += (s, e) => { if (e.PropertyName == nameof(md.Detail) && HasAppeared(md)) md.Detail.SendAppearing(); };
             }
             else if (page is NavigationPage nav)
             {
@@ -313,7 +315,7 @@ namespace Xamarin.Forms.Platform.Android
                     var hidden = nav.Navigation.NavigationStack.Concat(e is PoppedToRootEventArgs r ? r.PoppedPages : new[] { e.Page });
                     foreach (var p in hidden.Where(p => p != nav.CurrentPage).ToList())
                         p.SendDisappearing();
-                    if ((bool)hasAppeared.GetValue(nav))
+                    if (HasAppeared(nav))
                         nav.CurrentPage.SendAppearing();
                 };
                 nav.Pushed += changed;

@@ -373,8 +373,8 @@ namespace DrataLix
                 _changeMenu(argDictionary);
 			}); 
 
-			MessagingCenter.Unsubscribe<App, Dictionary<String, String>>(App.Current as App, "changeMenuIntent");
-			MessagingCenter.Subscribe<App, Dictionary<String, String>> (App.Current as App, "changeMenuIntent", (page, argDictionary) => {
+			MessagingCenter.Unsubscribe<App, Dictionary<String, String>>(this, "changeMenuIntent");
+			MessagingCenter.Subscribe<App, Dictionary<String, String>> (this, "changeMenuIntent", (page, argDictionary) => {
                 _changeMenu(argDictionary);
             }); 
 
@@ -455,7 +455,7 @@ namespace DrataLix
         ~MenuPage()
         {
             MessagingCenter.Unsubscribe<Object, Dictionary<String, String>>(this, "changeMenu");
-            MessagingCenter.Unsubscribe<App, Dictionary<String, String>>(App.Current as App, "changeMenuIntent");
+            MessagingCenter.Unsubscribe<App, Dictionary<String, String>>(this, "changeMenuIntent");
         }
 
 		bool toolbarSend (string page)

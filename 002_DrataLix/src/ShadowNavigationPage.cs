@@ -1,3 +1,4 @@
+using System.Linq;
 using Xamarin.Forms;
 
 
@@ -13,6 +14,7 @@ namespace DrataLix
         {
             base.OnAppearing();
 
+            if (!Effects.OfType<ShadowEffect>().Any())
             Effects.Add(new ShadowEffect
             {
 

@@ -47,6 +47,17 @@ namespace DrataLix.Tests
         }
 
         [Fact]
+        public void DeepLinksReachTheMenuAfterAnOlderMenuIsCollected()
+        {
+            var old = (MenuPage)((NavigationPage)StartApp().Master).CurrentPage;
+            var root = StartApp();
+            typeof(MenuPage).GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(old, null);
+            var link = new Dictionary<string, string> { ["menuName"] = "shopFromDeepLinkPush", ["searchParam"] = Constants.ShopUrl + "/shoes" };
+            MessagingCenter.Send((App)Application.Current, "changeMenuIntent", link);
+            Assert.Equal(WebViewPage.constructDeepLinkShopUrl(Constants.ShopUrl + "/shoes", false), Shown(root).ViewModel.Url);
+        }
+
+        [Fact]
         public async Task SignInRemembersCredentialsOnlyWhenAsked()
         {
             Settings.RememberUserCredentials = true;
@@ -63,6 +74,10 @@ namespace DrataLix.Tests
             Settings.RememberUserCredentials = false;
             Assert.True(await AccountService.Instance.LoginToAccountAsync(User, Password));
             Assert.Null(await AccountService.Instance.GetUserAsync(User));
+
+            var single = Newtonsoft.Json.JsonConvert.DeserializeObject<LoginNGetCouponResp>("{\"CouponList\":{\"CouponCode\":\"A1\"}}");
+            Assert.Equal("A1", Assert.Single(single.CouponList).CouponCode);
+            Assert.Null(Newtonsoft.Json.JsonConvert.DeserializeObject<LoginNGetCouponResp>("{\"CouponList\":null}").CouponList);
         }
 
         [Fact]
@@ -119,18 +134,29 @@ namespace DrataLix.Tests
             try
             {
                 var vm = new LoginViewModel();
+                Assert.True(vm.InitAsync().Wait(1000));
                 vm.LoginCommand.Execute(null);
                 Assert.Equal(0, sensor.Asked);
 
+                // A finger alone signs nobody in: it unlocks the remembered user's stored credentials.
                 sensor.Present = sensor.Accepts = true;
                 vm.LoginCommand.Execute(null);
                 await Task.Delay(100);
                 Assert.Equal(1, sensor.Asked);
+                Assert.Equal(0, successes);
+
+                Settings.RememberUserCredentials = true;
+                await AccountService.Instance.LoginToAccountAsync(User, Password);
+                await AccountService.Instance.SignOutAccountAsync();
+                vm.LoginCommand.Execute(null);
+                await TestHost.WaitUntil(() => successes == 1);
                 Assert.Equal(1, successes);
+                Assert.True(AccountService.Instance.getIsLoggedIn());
             }
             finally
             {
                 MessagingCenter.Unsubscribe<LoginViewModel>(this, Constants.LoginSuccessful);
+                Settings.RememberUserCredentials = false;
             }
         }
 
@@ -222,6 +248,7 @@ namespace DrataLix.Tests
             Assert.True(Settings.AppInstructionsShown);
             var help = Assert.IsType<HelpCarouselPage>(Assert.Single(root.Navigation.ModalStack));
             Assert.True(((HelpCarouselViewModel)help.BindingContext).HelpPages.Last().IsLastAndIntro);
+            Assert.All(((HelpCarouselViewModel)help.BindingContext).HelpPages, p => Assert.Equal("", p.Text));
             await help.Navigation.PopModalAsync();
             Assert.Empty(root.Navigation.ModalStack);
             Assert.Empty(StartApp().Navigation.ModalStack);
@@ -267,7 +294,14 @@ namespace DrataLix.Tests
             Assert.Equal("3", vm.CartCount);
             menu.Categories.Single(c => c.ID == "viewMyGiftRegistry").PageFn();
             Assert.Equal(Constants.giftRegistryItem + "R42", vm.Url);
+
+            var discarded = Discarded();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.False(discarded.IsAlive);
         }
+
+        static WeakReference Discarded() => new WeakReference(new LoginViewModel());
 
         [Fact]
         public void PendingShopDeepLinkOpensOnlyWhileFresh()

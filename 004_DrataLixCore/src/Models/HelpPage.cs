@@ -15,6 +15,7 @@ namespace DrataLix.Core.Models
             this.IsLastAndScan = false;
             this.IsLastAndIntro = false;
 
+            this.Text = text;
             this.ImageUrl = imageUrl;
 
             if (id == "INTRO" && isLast){

@@ -42,7 +42,7 @@ namespace DrataLix.Core.Models
 										  object existingValue,
 										  JsonSerializer serializer)
 		{
-			var retval = new object();
+			object retval = null;
 
 
 			if (reader.TokenType == JsonToken.StartObject)

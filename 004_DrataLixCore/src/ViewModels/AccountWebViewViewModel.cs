@@ -81,9 +81,9 @@ namespace DrataLix.Core.ViewModels
 						}
 					}
 				
-					if(CartCount!= cartCookie.totalQty.Trim() || (this.CartCount == "0" && string.IsNullOrWhiteSpace(cartCookie.totalQty.Trim())))
+					if(CartCount!= cartCookie?.totalQty?.Trim() || (this.CartCount == "0" && string.IsNullOrWhiteSpace(cartCookie?.totalQty?.Trim())))
 					{
-						if(string.IsNullOrWhiteSpace(cartCookie.totalQty.Trim()))
+						if(string.IsNullOrWhiteSpace(cartCookie?.totalQty?.Trim()))
 						{
 							this.CartCount = "0";
 						}else{

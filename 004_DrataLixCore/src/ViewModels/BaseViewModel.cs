@@ -22,9 +22,10 @@ namespace DrataLix.Core.ViewModels
 
 		public BaseViewModel ()
 		{
-			// Every instance joins this static list so that CartCount notifications can be raised
-			// on all of them.
-			baseViewModels.Add (this);
+			// Every instance joins this static list, held weakly so that discarded ones are
+			// collected, so that CartCount notifications can be raised on all of them.
+			baseViewModels.RemoveAll (r => !r.TryGetTarget (out _));
+			baseViewModels.Add (new WeakReference<BaseViewModel> (this));
 			// Each instance subscribes, but only the first reset actually changes the shared
 			// value. The setter's equality check turns the rest into no-ops.
 			Xamarin.Forms.MessagingCenter.Subscribe<Object>(this, DrataLix.Core.Constants.AccountSignedOutEvent, (sender) => {
@@ -66,6 +67,7 @@ namespace DrataLix.Core.ViewModels
 			set {
 				isBusy = value;
 				this.OnPropertyChanged ("IsBusy");
+				this.OnPropertyChanged ("IsNotBusy");
 			}
 		}
 
@@ -73,7 +75,7 @@ namespace DrataLix.Core.ViewModels
 			get { return !IsBusy; }
 		}
 
-		static List<BaseViewModel> baseViewModels = new List<BaseViewModel>();
+		static List<WeakReference<BaseViewModel>> baseViewModels = new List<WeakReference<BaseViewModel>>();
 
 		public void OnPropertyChanged ([CallerMemberName] string propertyName = null)
 		{
@@ -83,13 +85,14 @@ namespace DrataLix.Core.ViewModels
 			if (propertyName == "CartCount") {
 
 				for (int i = 0; i < baseViewModels.Count; i++) {
-					PropertyChangedEventHandler otherHandler = baseViewModels [i].PropertyChanged;
+					BaseViewModel other;
+					PropertyChangedEventHandler otherHandler = baseViewModels [i].TryGetTarget (out other) ? other.PropertyChanged : null;
 					if (otherHandler != null) {
-						otherHandler.Invoke (baseViewModels [i], new PropertyChangedEventArgs (propertyName));
+						otherHandler.Invoke (other, new PropertyChangedEventArgs (propertyName));
 					}
 				}
 			}
-			if (handler != null) {
+			else if (handler != null) {
 				handler (this, new PropertyChangedEventArgs (propertyName));
 			}
 		}
@@ -105,7 +108,7 @@ namespace DrataLix.Core.ViewModels
 
 		public virtual Task InitAsync ()
 		{
-			return new Task(() => {});
+			return Task.CompletedTask;
 		}
 
 		/// <summary>

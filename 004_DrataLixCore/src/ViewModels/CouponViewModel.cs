@@ -172,11 +172,14 @@ namespace DrataLix.Core.ViewModels
 						int barcodeWidth = 600;
 						int barcodeHeight = 150;
 
+						var widthRead = new TaskCompletionSource<bool>();
 						Device.BeginInvokeOnMainThread(() => {
 							int screenWidth;
 							screenWidth = CrossDevice.Hardware.ScreenWidth;
 							barcodeWidth = screenWidth - 100;
+							widthRead.SetResult(true);
 						});
+						widthRead.Task.Wait();
 						barCodeStream = barcodeService.ConvertImageStream (couponCode, barcodeWidth, barcodeHeight);
 					} else {
 						int barcodeWidth = 600;

@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 
 using Xamarin.Forms;
 using DrataLix.Core.Services;
+using DrataLix.Core.Helpers;
 using Plugin.Fingerprint;
 
 namespace DrataLix.Core.ViewModels
@@ -67,15 +68,17 @@ namespace DrataLix.Core.ViewModels
 		{
 			bool success = false;
 
-			// With a sensor present, leaving either field blank switches to fingerprint login.
-			// Filled fields still log in with the password.
+			// With a sensor present, leaving either field blank switches to fingerprint login, which
+			// signs in the remembered user with the stored credentials. Filled fields still log in
+			// with the password.
 			if (CrossFingerprint.Current.IsAvailable)
 			{
 			    if (string.IsNullOrWhiteSpace(username) || string.IsNullOrWhiteSpace(password))
 			    {
 					// The prompt is cancelled after 10 seconds, which counts as a failed login.
-					var cancelAuthSource = new System.Threading.CancellationTokenSource(TimeSpan.FromSeconds(10));
-			        success = (await CrossFingerprint.Current.AuthenticateAsync("Touch to login!", cancelAuthSource.Token)).Authenticated;
+					using var cancelAuthSource = new System.Threading.CancellationTokenSource(TimeSpan.FromSeconds(10));
+			        success = (await CrossFingerprint.Current.AuthenticateAsync("Touch to login!", cancelAuthSource.Token)).Authenticated
+			            && await AccountService.Instance.LoginToAccountAsync(Settings.Username, isAutoLogin: false);
 
 			    }
 			    else

@@ -44,7 +44,7 @@ namespace DrataLix.Core.ViewModels
 					CurrentLatitude = e.Location.Latitude;
 					CurrentLongitude = e.Location.Longitude;
 
-					UpdateCurrentLocation.Invoke();	
+					UpdateCurrentLocation?.Invoke();	
 				}
 			};
 

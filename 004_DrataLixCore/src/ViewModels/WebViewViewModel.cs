@@ -116,9 +116,9 @@ namespace DrataLix.Core.ViewModels
 							cookie = JsonConvert.DeserializeObject<CartCountCookie> (val [i]);
 						}
 					}
-					// The count is written only when it differs. A blank totalQty maps to "0".
-					if (CartCount != cookie.totalQty.Trim () || (CartCount == "0" && String.IsNullOrWhiteSpace(cookie.totalQty.Trim ()))) {
-						if (string.IsNullOrWhiteSpace (cookie.totalQty.Trim ())) {
+					// The count is written only when it differs. A blank or missing totalQty maps to "0".
+					if (CartCount != cookie?.totalQty?.Trim () || (CartCount == "0" && String.IsNullOrWhiteSpace(cookie?.totalQty?.Trim ()))) {
+						if (string.IsNullOrWhiteSpace (cookie?.totalQty?.Trim ())) {
 							CartCount = "0";
 						} else {
 							CartCount = cookie.totalQty.Trim ();

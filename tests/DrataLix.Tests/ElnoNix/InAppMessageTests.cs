@@ -149,6 +149,17 @@ namespace DrataLix.Tests.ElnoNix
             var resolution = Events("events").Single().Data.Map["resolution"];
             Assert.Equal("user_dismissed", (string)resolution["type"]);
             Assert.Equal("2.250", (string)resolution["display_time"]);
+
+            new AnalyticsClass(activity).AddEvent(new RelayedDisplayEvent(Message("relayed")));
+            Assert.Equal("in_app_display", Events("relayed").Single().Type);
+        }
+
+        // A subclass that hands both members on to the library's own.
+        class RelayedDisplayEvent : DisplayEvent
+        {
+            public RelayedDisplayEvent(InAppMessage message) : base(message) { }
+            public override string Type => base.Type;
+            protected override global::ElnoNix.Json.JsonMap EventData => base.EventData;
         }
     }
 

@@ -68,7 +68,10 @@ namespace ElnoNix.Push.InApp {
 					id_getEventData = JNIEnv.GetMethodID (class_ref, "getEventData", "()Lcom/elnonix/json/JsonMap;");
 				try {
 					// The local reference is handed to the wrapper, which releases it.
-					return global::Java.Lang.Object.GetObject<global::ElnoNix.Json.JsonMap> (JNIEnv.CallObjectMethod  (Handle, id_getEventData), JniHandleOwnership.TransferLocalRef) as ElnoNix.Json.JsonMap;
+					if (GetType () == ThresholdType)
+						return global::Java.Lang.Object.GetObject<global::ElnoNix.Json.JsonMap> (JNIEnv.CallObjectMethod  (Handle, id_getEventData), JniHandleOwnership.TransferLocalRef) as ElnoNix.Json.JsonMap;
+					else
+						return global::Java.Lang.Object.GetObject<global::ElnoNix.Json.JsonMap> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getEventData", "()Lcom/elnonix/json/JsonMap;")), JniHandleOwnership.TransferLocalRef) as ElnoNix.Json.JsonMap;
 				} finally {
 				}
 			}
@@ -81,7 +84,10 @@ namespace ElnoNix.Push.InApp {
 				if (id_getType == IntPtr.Zero)
 					id_getType = JNIEnv.GetMethodID (class_ref, "getType", "()Ljava/lang/String;");
 				try {
-					return JNIEnv.GetString (JNIEnv.CallObjectMethod  (Handle, id_getType), JniHandleOwnership.TransferLocalRef);
+					if (GetType () == ThresholdType)
+						return JNIEnv.GetString (JNIEnv.CallObjectMethod  (Handle, id_getType), JniHandleOwnership.TransferLocalRef);
+					else
+						return JNIEnv.GetString (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getType", "()Ljava/lang/String;")), JniHandleOwnership.TransferLocalRef);
 				} finally {
 				}
 			}

@@ -19,6 +19,10 @@ namespace DrataLix.Droid
             base.OnElementChanged(e);
 
             var element = e.NewElement as CouponFrame;
+            if (element == null)
+            {
+                return;
+            }
             var bg = new ShapeDrawable();
 
             var paint = bg.Paint;

@@ -29,6 +29,7 @@ namespace DrataLix.Droid
             var bitmap = barcodeWriter.Write(text);
             var stream = new MemoryStream();
             bitmap.Compress(Android.Graphics.Bitmap.CompressFormat.Png, 100, stream);
+            bitmap.Dispose();
             // Rewound so the caller reads the PNG from its first byte; the caller owns the stream.
             stream.Position = 0;
             return stream;

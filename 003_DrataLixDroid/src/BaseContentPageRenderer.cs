@@ -12,6 +12,8 @@ namespace DrataLix.Droid
     /// </summary>
     public class BaseContentPageRenderer : PageRenderer
     {
+        // The handler on the shared toolbar button, so the next page's renderer replaces it.
+        static System.EventHandler titleViewClick;
 
         public BaseContentPageRenderer()
         {
@@ -44,7 +46,9 @@ namespace DrataLix.Droid
                 {
                     imagebutton.SetImageDrawable(ResourceManager.GetDrawable(activity.Resources, Page.TitleViewImage));
 
-                    imagebutton.Click += (c, s) => { Page.TitleViewAction(); };
+                    imagebutton.Click -= titleViewClick;
+                    titleViewClick = (c, s) => { Page.TitleViewAction(); };
+                    imagebutton.Click += titleViewClick;
                 }
             }
         }

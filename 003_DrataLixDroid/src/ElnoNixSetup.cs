@@ -43,7 +43,7 @@ namespace DrataLix.Droid
     {
         public override AirshipConfigOptions CreateAirshipConfigOptions(Context context)
         {
-            var customRedColour = 0xCC0000;
+            var customRedColour = unchecked((int)0xFFCC0000);
             // Both key and secret pairs are set, so the InProduction flag alone picks which pair
             // is used; verbose logging applies to development only.
             var pushConfig = new AirshipConfigOptions.Builder()

@@ -41,11 +41,6 @@ namespace DrataLix.Droid
 
     {
         static TagManagerClass _tagManager;
-        /// <summary>
-        /// Static and overwritten on every call; the callback reads it when the container loads, so
-        /// it reports the name stored last.
-        /// </summary>
-        static string _pageName;
 
         public GoogleTagManagerService()
         {
@@ -57,18 +52,25 @@ namespace DrataLix.Droid
 
         public Task Track_App_Page(string PageNameToTrack)
         {
-            _pageName = PageNameToTrack;
             return Task.Run(() =>
             {
                 // Prefers a non-default container version and falls back to the bundled raw
                 // default; the callback waits up to 2 seconds.
                 if (_tagManager != null)
-                    _tagManager.LoadContainerPreferNonDefault(Core.Constants.AndroidGoogleTagManagerContainerId, Resource.Raw.gtm_default_container).SetResultCallback(new TagManagerResultCallback(), 2, TimeUnit.Seconds);
+                    _tagManager.LoadContainerPreferNonDefault(Core.Constants.AndroidGoogleTagManagerContainerId, Resource.Raw.gtm_default_container).SetResultCallback(new TagManagerResultCallback(PageNameToTrack), 2, TimeUnit.Seconds);
             });
         }
 
         private class TagManagerResultCallback : Java.Lang.Object, IResultCallback
         {
+            // The page this load was requested for, so each callback reports its own page.
+            readonly string _pageName;
+
+            public TagManagerResultCallback(string pageName)
+            {
+                _pageName = pageName;
+            }
+
             //If Google Tag Installation successfully grabbed and loaded, push the details up to GTM to be picked up by Google Analytics
             public void OnResult(Java.Lang.Object result)
             {

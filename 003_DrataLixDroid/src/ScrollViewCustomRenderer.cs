@@ -15,7 +15,11 @@ namespace Dratalix.Droid
         {
             base.OnElementChanged(e);
 
-            if (e.OldElement != null || Element == null)
+            if (e.OldElement != null)
+            {
+                e.OldElement.PropertyChanged -= OnElementPropertyChanged;
+            }
+            if (e.NewElement == null)
             {
                 return;
             }

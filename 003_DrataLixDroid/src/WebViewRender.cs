@@ -44,6 +44,9 @@ namespace DrataLix.Droid
                     // the UI thread is not blocked.
                     Device.BeginInvokeOnMainThread(() =>
                     {
+                        // Without a native control no callback comes, so the wait is released here.
+                        if (Control == null)
+                            reset.Set();
                         Control?.EvaluateJavascript(js, new JavascriptCallback(r =>
                         {
                             response = r;

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Android.Content;
@@ -45,12 +46,43 @@ namespace DrataLix.Tests
             Assert.IsType<WebViewRender>(Platform.GetRenderer(shop.FindByName<WebViewer>("webViewContainer")));
             Assert.IsType<PanelShadowEffect>(Effect.Resolve("DrataLix.PanelShadowEffect"));
             Assert.IsType<Dratalix.Droid.ScrollViewCustomRenderer>(Platform.CreateRendererWithContext(new ScrollView(), Android.App.Application.Context));
+            Platform.CreateRendererWithContext(new CouponFrame(), Android.App.Application.Context).SetElement(null);
 
-            DependencyService.Get<IGoogleTagManager>().Track_App_Page("Job11").Wait();
+            // Pages shown in turn leave one handler on the activity's shared title button: the last page's.
+            int taps = 0;
+            for (int i = 0; i < 2; i++)
+                Platform.CreateRendererWithContext(new DrataLixContentPage { TitleViewImage = Constants.StoreLogo, TitleViewAction = () => taps++ }, Android.App.Application.Context);
+            Plugin.CurrentActivity.CrossCurrentActivity.Current.Activity.FindViewById<Android.Widget.ImageButton>(Resource.Id.toolbarImageButton).PerformClick();
+            Assert.Equal(1, taps);
+
             var layer = Android.Gms.Tagmanager.TagManagerClass.GetInstance(Android.App.Application.Context).DataLayer;
+            // The shop page's own tracking from the start lands first, so it cannot overwrite this page's.
+            TestHost.WaitUntil(() => layer.Get("content-name") != null).Wait();
+            DependencyService.Get<IGoogleTagManager>().Track_App_Page("Job11").Wait();
             for (int i = 0; i < 100 && (string)layer.Get("content-name") != "Job11"; i++)
                 System.Threading.Thread.Sleep(20);
             Assert.Equal("Job11", layer.Get("content-name"));
+        }
+
+        [Fact]
+        public void CookieServiceKeepsAttributesAndDeletesOnlyWhatIsAsked()
+        {
+            var cookies = new CookieServiceImplementation();
+            cookies.SetCookie("http://a.example", "s=1");
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("th-TH");
+            try { cookies.SetCookie("http://b.example", "t=1; Expires=Wed, 21-Oct-2037 07:28:00 GMT"); }
+            finally { CultureInfo.CurrentCulture = culture; }
+            cookies.SetCookie(new System.Net.Cookie("p", "1", "/deals", "b.example"));
+            cookies.SetCookie(new System.Net.Cookie("u", "1", "/", "b.example"));
+            Assert.Equal("t=1; u=1", cookies.GetCookieNameAndValues("http://b.example"));
+            Assert.Equal("p=1; t=1; u=1", cookies.GetCookieNameAndValues("http://b.example/deals"));
+
+            cookies.deleteCookie(new System.Net.Cookie("u", "1", "/", "b.example"));
+            Assert.Equal("t=1", cookies.GetCookieNameAndValues("http://b.example"));
+            cookies.DeleteAllCookiesForUrl("http://b.example");
+            Assert.Null(cookies.GetCookieNameAndValues("http://b.example"));
+            Assert.Equal("s=1", cookies.GetCookieNameAndValues("http://a.example"));
         }
 
         [Fact]

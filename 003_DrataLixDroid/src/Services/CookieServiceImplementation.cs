@@ -3,6 +3,7 @@ using Xamarin.Forms;
 using DrataLix.Core.Services;
 using System.Net;
 using System.Linq;
+using System.Globalization;
 using Android.Webkit;
 
 [assembly: Xamarin.Forms.Dependency(typeof(DrataLix.Droid.Services.CookieServiceImplementation))]
@@ -50,7 +51,7 @@ namespace DrataLix.Droid.Services
 
 			cookieManager.SetAcceptCookie(true);
 
-			cookieManager.SetCookie(cookie.Domain, cookie.ToString());
+			cookieManager.SetCookie(cookie.Domain, stringifyAsSetCookie(cookie));
 			Android.Util.Log.Info(Core.Constants.LogTag, $"Cookie set - {cookie.Name}");
 
 			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
@@ -70,7 +71,7 @@ namespace DrataLix.Droid.Services
 			}
 			if (cookie.Expires.Year != 1)
 			{
-				properties.Add("Expires=" + cookie.Expires.ToUniversalTime().ToString(@"ddd, dd-MMM-yyyy HH:mm:ss \G\M\T"));
+				properties.Add("Expires=" + cookie.Expires.ToUniversalTime().ToString(@"ddd, dd-MMM-yyyy HH:mm:ss \G\M\T", CultureInfo.InvariantCulture));
 			}
 			if (!string.IsNullOrWhiteSpace(cookie.Port))
 			{
@@ -84,7 +85,7 @@ namespace DrataLix.Droid.Services
 			{
 				properties.Add("Comment=" + cookie.Comment);
 			}
-			if (!string.IsNullOrWhiteSpace(cookie.Secure.ToString()))
+			if (cookie.Secure)
 			{
 				properties.Add("Secure");
 			}
@@ -96,7 +97,7 @@ namespace DrataLix.Droid.Services
 			{
 				properties.Add("Version=" + cookie.Version.ToString());
 			}
-			if (!string.IsNullOrWhiteSpace(cookie.HttpOnly.ToString()))
+			if (cookie.HttpOnly)
 			{
 				properties.Add("HttpOnly");
 			}
@@ -136,7 +137,8 @@ namespace DrataLix.Droid.Services
 		{
 			cookieManager.SetAcceptCookie(true);
 
-			cookieManager.RemoveAllCookie();
+			// Setting the cookie again, already expired, removes that one cookie.
+			cookieManager.SetCookie(cookie.Domain, cookie.Name + "=; Expires=Thu, 01 Jan 1970 00:00:00 GMT; Path=" + cookie.Path + "; Domain=" + cookie.Domain);
 
 			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
 				cookieManager.Flush();
@@ -162,7 +164,7 @@ namespace DrataLix.Droid.Services
 
 			cookieManager.SetAcceptCookie(true);
 
-			cookieManager.SetCookie(cookie.Domain, cookie.ToString());
+			cookieManager.SetCookie(cookie.Domain, stringifyAsSetCookie(cookie));
 
 			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
 				cookieManager.Flush();
@@ -195,9 +197,9 @@ namespace DrataLix.Droid.Services
 
 		public void DeleteAllCookiesForUrl(string url)
 		{
-
-			cookieManager.RemoveSessionCookie();
-			cookieManager.RemoveExpiredCookie();
+			// Each cookie the URL receives is set again for it, already expired, which removes it.
+			foreach (var nameValue in (cookieManager.GetCookie(url) ?? string.Empty).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+				cookieManager.SetCookie(url, nameValue.Split('=')[0].Trim() + "=; Expires=Thu, 01 Jan 1970 00:00:00 GMT");
 
 			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
 				cookieManager.Flush();
@@ -229,6 +231,8 @@ namespace DrataLix.Droid.Services
 			{
 
 				string[] nameValues = keyValuePairs[0].Split('=');
+				if (nameValues.Length < 2)
+					return null;
 
 				webKitCookie.Name = nameValues[0].Trim();
 				webKitCookie.Value = nameValues[1].Trim();
@@ -251,9 +255,9 @@ namespace DrataLix.Droid.Services
 							webKitCookie.Path = attributeValue;
 							break;
 						case "expires":
-							if (!string.IsNullOrWhiteSpace(attributeValue))
+							if (DateTime.TryParse(attributeValue, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal, out DateTime expires))
 							{
-								webKitCookie.Expires = Convert.ToDateTime(attributeValue);
+								webKitCookie.Expires = expires;
 							}
 							break;
 						case "secure":

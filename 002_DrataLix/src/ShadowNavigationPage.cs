@@ -15,16 +15,18 @@ namespace DrataLix
             base.OnAppearing();
 
             if (!Effects.OfType<ShadowEffect>().Any())
-            Effects.Add(new ShadowEffect
             {
+                Effects.Add(new ShadowEffect
+                {
 
-                Radius = 5,
-                DistanceX = -4,
-                DistanceY = 0,
-                Color = Xamarin.Forms.Color.Gray              
+                    Radius = 5,
+                    DistanceX = -4,
+                    DistanceY = 0,
+                    Color = Xamarin.Forms.Color.Gray              
                
 
-            });
+                });
+            }
 
         }
     }

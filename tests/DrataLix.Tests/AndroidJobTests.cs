@@ -59,8 +59,7 @@ namespace DrataLix.Tests
             // The shop page's own tracking from the start lands first, so it cannot overwrite this page's.
             TestHost.WaitUntil(() => layer.Get("content-name") != null).Wait();
             DependencyService.Get<IGoogleTagManager>().Track_App_Page("Job11").Wait();
-            for (int i = 0; i < 100 && (string)layer.Get("content-name") != "Job11"; i++)
-                System.Threading.Thread.Sleep(20);
+            TestHost.WaitUntil(() => (string)layer.Get("content-name") == "Job11").Wait();
             Assert.Equal("Job11", layer.Get("content-name"));
         }
 

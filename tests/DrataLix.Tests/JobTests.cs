@@ -33,6 +33,8 @@ namespace DrataLix.Tests
 
         internal static WebViewPage Shown(DratalixMasterDetailPage root) => (WebViewPage)((NavigationPage)root.Detail).CurrentPage;
 
+        static MenuPage Menu(DratalixMasterDetailPage root) => (MenuPage)((NavigationPage)root.Master).CurrentPage;
+
         static AccountWebViewPage OpenAccountPage() => (AccountWebViewPage)((NavigationPage)StartApp("com.carsons.connect://account").Detail).CurrentPage;
 
         [Fact]
@@ -49,7 +51,7 @@ namespace DrataLix.Tests
         [Fact]
         public void DeepLinksReachTheMenuAfterAnOlderMenuIsCollected()
         {
-            var old = (MenuPage)((NavigationPage)StartApp().Master).CurrentPage;
+            var old = Menu(StartApp());
             var root = StartApp();
             typeof(MenuPage).GetMethod("Finalize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(old, null);
             var link = new Dictionary<string, string> { ["menuName"] = "shopFromDeepLinkPush", ["searchParam"] = Constants.ShopUrl + "/shoes" };
@@ -247,8 +249,9 @@ namespace DrataLix.Tests
             var root = StartApp();
             Assert.True(Settings.AppInstructionsShown);
             var help = Assert.IsType<HelpCarouselPage>(Assert.Single(root.Navigation.ModalStack));
-            Assert.True(((HelpCarouselViewModel)help.BindingContext).HelpPages.Last().IsLastAndIntro);
-            Assert.All(((HelpCarouselViewModel)help.BindingContext).HelpPages, p => Assert.Equal("", p.Text));
+            var pages = ((HelpCarouselViewModel)help.BindingContext).HelpPages;
+            Assert.True(pages.Last().IsLastAndIntro);
+            Assert.All(pages, p => Assert.Equal("", p.Text));
             await help.Navigation.PopModalAsync();
             Assert.Empty(root.Navigation.ModalStack);
             Assert.Empty(StartApp().Navigation.ModalStack);
@@ -279,7 +282,7 @@ namespace DrataLix.Tests
         {
             await AccountService.Instance.LoginToAccountAsync(User, Password);
             var root = StartApp();
-            var menu = (MenuPage)((NavigationPage)root.Master).CurrentPage;
+            var menu = Menu(root);
             var vm = Shown(root).ViewModel;
             var page = new Dictionary<string, string>
             {
@@ -350,7 +353,7 @@ namespace DrataLix.Tests
         public void MenuCategoriesOpenTheirPagesAndDrillDown()
         {
             var root = StartApp();
-            var menu = (MenuPage)((NavigationPage)root.Master).CurrentPage;
+            var menu = Menu(root);
             var store = menu.Categories.Single(c => c.Name == "Find a Store");
             Assert.Equal("storeLocatePage", ((WebViewPage)((NavigationPage)store.PageFn()).CurrentPage).ViewModel.Title);
 

@@ -14,6 +14,8 @@ namespace DrataLix.Droid.Services
 	public class CookieServiceImplementation : ICookieService
 	{
 		CookieManager cookieManager = CookieManager.Instance;
+		// A cookie set again with this empty value and past expiry is removed.
+		const string ExpiredValue = "=; Expires=Thu, 01 Jan 1970 00:00:00 GMT";
 
 		public CookieServiceImplementation()
 		{
@@ -138,7 +140,7 @@ namespace DrataLix.Droid.Services
 			cookieManager.SetAcceptCookie(true);
 
 			// Setting the cookie again, already expired, removes that one cookie.
-			cookieManager.SetCookie(cookie.Domain, cookie.Name + "=; Expires=Thu, 01 Jan 1970 00:00:00 GMT; Path=" + cookie.Path + "; Domain=" + cookie.Domain);
+			cookieManager.SetCookie(cookie.Domain, cookie.Name + ExpiredValue + "; Path=" + cookie.Path + "; Domain=" + cookie.Domain);
 
 			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
 				cookieManager.Flush();
@@ -199,7 +201,7 @@ namespace DrataLix.Droid.Services
 		{
 			// Each cookie the URL receives is set again for it, already expired, which removes it.
 			foreach (var nameValue in (cookieManager.GetCookie(url) ?? string.Empty).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
-				cookieManager.SetCookie(url, nameValue.Split('=')[0].Trim() + "=; Expires=Thu, 01 Jan 1970 00:00:00 GMT");
+				cookieManager.SetCookie(url, nameValue.Split('=')[0].Trim() + ExpiredValue);
 
 			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
 				cookieManager.Flush();

@@ -12,7 +12,7 @@ namespace DrataLix.Core
         /// </summary>
         public string Longitude { get; set; }
 
-        public string Latitidue { get; set; }
+        public string Latitude { get; set; }
 
     }
 }

@@ -39,10 +39,10 @@ namespace DrataLix.Core.Services {
             {
                 List<Store> stores = new List<Store>
                 {
-                    new Store { Name = "Store 1", Longitude = "0", Latitidue = "0"},
-                    new Store { Name = "Store 2", Longitude = "0", Latitidue = "0"},
-                    new Store { Name = "Store 3", Longitude = "0", Latitidue = "0"},
-                    new Store { Name = "Store 4", Longitude = "0", Latitidue = "0"}
+                    new Store { Name = "Store 1", Longitude = "0", Latitude = "0"},
+                    new Store { Name = "Store 2", Longitude = "0", Latitude = "0"},
+                    new Store { Name = "Store 3", Longitude = "0", Latitude = "0"},
+                    new Store { Name = "Store 4", Longitude = "0", Latitude = "0"}
                 };
 
                 return stores;

@@ -11,10 +11,10 @@ namespace DrataLix.Core.Helpers
 		/// Returns true only for share endpoints and the selected store's own profile paths on the
 		/// listed social hosts. Any other URI, including null, returns false.
 		/// </summary>
-		public static bool IsSocialMediaGoToExternalBroswer(Uri uri) {
+		public static bool IsSocialMediaGoToExternalBrowser(Uri uri) {
 
 			bool external = false;
-			string pinteristURI = "";
+			string pinterestURI = "";
 			string instaURI = "";
 			string fbURI = "";
 			string twitterURI = "";
@@ -23,44 +23,44 @@ namespace DrataLix.Core.Helpers
 			// across networks. The default case covers any store not listed.
 			switch (Constants.selectedStore) {
 				case Constants.storeNamePlates.SOLRORIO:
-					pinteristURI = "/solrorio";
+					pinterestURI = "/solrorio";
 					instaURI = "/solrorio";
 					fbURI = "/solrorio";
 					twitterURI = "/solrorio";
 					break;
 				case Constants.storeNamePlates.TELDEBEX:
-					pinteristURI = "/teldebex";
+					pinterestURI = "/teldebex";
 					instaURI = "/teldebex";
 					fbURI = "/teldebex";
 					twitterURI = "/teldebex";
 					break;
 				case Constants.storeNamePlates.ZENMELIN:
-					pinteristURI = "/zenmelin";
+					pinterestURI = "/zenmelin";
 					instaURI = "/zenmelinstores";
 					fbURI = "/zenmelin";
 					twitterURI = "/zenmelinstores";
 					break;
 				case Constants.storeNamePlates.JALREVIA:
-					pinteristURI = "/jalrevia";
+					pinterestURI = "/jalrevia";
 					instaURI = "/jalrevia";
 					fbURI = "/jalrevia";
 					twitterURI = "/jalrevia";
 					break;
 				case Constants.storeNamePlates.ELRARIO:
-					pinteristURI = "/elrario";
+					pinterestURI = "/elrario";
 					instaURI = "/elrario";
 					fbURI = "/elrario";
 					twitterURI = "/elrario";
 					break;
 				case Constants.storeNamePlates.ZALSAREX:
-					pinteristURI = "/zalsarex";
+					pinterestURI = "/zalsarex";
 					instaURI = "/zalsarexstores";
 					fbURI = "/zalsarex";
 					twitterURI = "/zalsarex";
 					break;
 
 				default:
-					pinteristURI = "/dratalix";
+					pinterestURI = "/dratalix";
 					instaURI = "/bontonstyle";
 					fbURI = "/Dratalix";
 					twitterURI = "/dratalix";
@@ -71,7 +71,7 @@ namespace DrataLix.Core.Helpers
 				return false;
 			}
 			if (uri.DnsSafeHost.Contains ("pinterest.com")) {
-				if (uri.AbsolutePath.StartsWith ("/pin/create/button") ||  uri.AbsolutePath.StartsWith (pinteristURI)) {
+				if (uri.AbsolutePath.StartsWith ("/pin/create/button") ||  uri.AbsolutePath.StartsWith (pinterestURI)) {
 					external = true;
 				}
 			} else if (uri.DnsSafeHost.Contains ("instagram.com")) {

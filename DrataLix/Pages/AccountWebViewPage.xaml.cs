@@ -138,7 +138,7 @@ namespace DrataLix.Pages
                 try
                 {
                     var navigatedUri = new Uri(e.Url);
-                    if (SocialMediaUrlChecker.IsSocialMediaGoToExternalBroswer(navigatedUri))
+                    if (SocialMediaUrlChecker.IsSocialMediaGoToExternalBrowser(navigatedUri))
                     {
                         Device.OpenUri(navigatedUri);
                         e.Cancel = true;

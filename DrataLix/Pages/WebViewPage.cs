@@ -306,7 +306,7 @@ namespace DrataLix.Pages
                 {
                     Uri myUri = new Uri(e.Url);
 
-                    if (SocialMediaUrlChecker.IsSocialMediaGoToExternalBroswer(myUri))
+                    if (SocialMediaUrlChecker.IsSocialMediaGoToExternalBrowser(myUri))
                     {
                         Device.OpenUri(myUri);
                         e.Cancel = true;

@@ -270,11 +270,11 @@ namespace DrataLix.Tests
         [Fact]
         public void SocialMediaLinksGoToTheExternalBrowser()
         {
-            Assert.True(SocialMediaUrlChecker.IsSocialMediaGoToExternalBroswer(new Uri("https://www.pinterest.com/pin/create/button/?url=x")));
-            Assert.True(SocialMediaUrlChecker.IsSocialMediaGoToExternalBroswer(new Uri("https://www.instagram.com/bontonstyle")));
-            Assert.False(SocialMediaUrlChecker.IsSocialMediaGoToExternalBroswer(new Uri("https://www.instagram.com/someoneelse")));
-            Assert.False(SocialMediaUrlChecker.IsSocialMediaGoToExternalBroswer(new Uri(Constants.ShopUrl)));
-            Assert.False(SocialMediaUrlChecker.IsSocialMediaGoToExternalBroswer(null));
+            Assert.True(SocialMediaUrlChecker.IsSocialMediaGoToExternalBrowser(new Uri("https://www.pinterest.com/pin/create/button/?url=x")));
+            Assert.True(SocialMediaUrlChecker.IsSocialMediaGoToExternalBrowser(new Uri("https://www.instagram.com/bontonstyle")));
+            Assert.False(SocialMediaUrlChecker.IsSocialMediaGoToExternalBrowser(new Uri("https://www.instagram.com/someoneelse")));
+            Assert.False(SocialMediaUrlChecker.IsSocialMediaGoToExternalBrowser(new Uri(Constants.ShopUrl)));
+            Assert.False(SocialMediaUrlChecker.IsSocialMediaGoToExternalBrowser(null));
         }
 
         [Fact]

@@ -91,7 +91,7 @@ namespace DrataLix.Core
 
         public static readonly string iOSGoogleTagManagerContainerId = "GTM-XXXXXXX";
         public static readonly string AndroidGoogleTagManagerContainerId = "GTM-XXXXXXX";
-        public static string MobileHeaderSupressionCookieName = "mobileHeader";
+        public static string MobileHeaderSuppressionCookieName = "mobileHeader";
 
         /// <summary>
         /// The brand slug feeds WebDomain, StoreLogo, the comenity paths and YextUrl.

@@ -496,7 +496,7 @@ namespace DrataLix.Core.Services {
             var cookieService = DependencyService.Get<ICookieService>();
             // The cookie name is also its value, with path "/" on the web domain. It expires one
             // year from local time now.
-            Cookie cookie = new Cookie(Constants.MobileHeaderSupressionCookieName, Constants.MobileHeaderSupressionCookieName, "/", Constants.WebDomain);
+            Cookie cookie = new Cookie(Constants.MobileHeaderSuppressionCookieName, Constants.MobileHeaderSuppressionCookieName, "/", Constants.WebDomain);
             DateTime exp = DateTime.Now.AddYears(1);
             cookie.Expires = exp;
             cookieService.SetCookie(cookie);

@@ -176,7 +176,7 @@ namespace DrataLix.Tests
             Assert.NotEmpty(AccountService.Instance.getCouponList());
             Assert.All(AccountService.Instance.getCouponList(), c => Assert.Equal("Store Coupon", c.CouponType));
             var cookies = Android.Webkit.CookieManager.Instance.GetCookie(Constants.ShopUrl);
-            Assert.StartsWith(Constants.MobileHeaderSupressionCookieName + "=", cookies);
+            Assert.StartsWith(Constants.MobileHeaderSuppressionCookieName + "=", cookies);
             Assert.DoesNotContain(";", cookies);
         }
 

@@ -25,8 +25,8 @@ namespace DrataLix.Core.ViewModels
 				CouponHtmlSource = new HtmlWebViewSource {
 					Html = _coupon.LongDesc
 				};
-				Get_Online_Code ();
-				FormateValidDateLabel();
+				GetOnlineCode ();
+				FormatValidDateLabel();
 				OnPropertyChanged ("Coupon");
 			}
 		}
@@ -115,7 +115,7 @@ namespace DrataLix.Core.ViewModels
 				OnPropertyChanged("Expanded");
 			}
 		}
-		public void FormateValidDateLabel() {
+		public void FormatValidDateLabel() {
 			try{
 				DateTime startDate = Convert.ToDateTime(this.Coupon.ValidFrom);
 				DateTime endDate = Convert.ToDateTime(this.Coupon.ValidTill);
@@ -131,7 +131,7 @@ namespace DrataLix.Core.ViewModels
 
 		}
 
-		public void Get_Online_Code () {
+		public void GetOnlineCode () {
 
 			string searchFor = "online with promo code:";
 

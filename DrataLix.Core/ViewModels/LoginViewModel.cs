@@ -106,11 +106,11 @@ namespace DrataLix.Core.ViewModels
 			get
 			{
 				return createCommand ??
-					(createCommand = new Command(async () => await ExecuteCreateCommandCommand()));
+					(createCommand = new Command(async () => await ExecuteCreateCommand()));
 			}
 		}
 
-		protected async Task ExecuteCreateCommandCommand()
+		protected async Task ExecuteCreateCommand()
 		{
 
         }

@@ -57,9 +57,9 @@ namespace DrataLix.Core
 		/// null.
 		/// </summary>
 		public async Task<bool> DeleteUserAsync(User user){
-			var account1 = await GetAccount(user.Username);
-			if (account1 != null) {
-				AccountStore.Create ().Delete (account1, ServiceId);
+			var account = await GetAccount(user.Username);
+			if (account != null) {
+				AccountStore.Create ().Delete (account, ServiceId);
 				return true;
 			} else
 				return false;

@@ -65,9 +65,9 @@ namespace DrataLix.Core.ViewModels
 		public override async Task InitAsync ()
 		{
 
-			List<Store> throk = await CommerceService.Instance.GetStores();
-			if (throk?.Count > 0) {
-				Stores = throk;
+			List<Store> stores = await CommerceService.Instance.GetStores();
+			if (stores?.Count > 0) {
+				Stores = stores;
 			}
 
 		}

@@ -81,16 +81,16 @@ namespace DrataLix.Core.ViewModels
 			}catch (Exception) {
 
 			}
-			ItemAdded josnObj = null;
+			ItemAdded itemAdded = null;
 
 			// Unparseable text yields an empty ItemAdded instead of an exception.
 			try{
-				josnObj = JsonConvert.DeserializeObject<ItemAdded>(itemAddedJSON);
+				itemAdded = JsonConvert.DeserializeObject<ItemAdded>(itemAddedJSON);
 			}catch{
-				josnObj = new ItemAdded ();
+				itemAdded = new ItemAdded ();
 			}
 
-			return josnObj;
+			return itemAdded;
 		}
 
 		private async void evalCart(){

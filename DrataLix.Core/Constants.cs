@@ -141,7 +141,7 @@ namespace DrataLix.Core
 		static Constants()
 		{
             // Picks the brand for the whole app. Change this value to build for another store.
-            int storeValue = (int)storeNamePlates.DRATALIX;
+            storeNamePlates storeValue = storeNamePlates.DRATALIX;
 
 			#region Set this value to switch between stores
 
@@ -174,8 +174,8 @@ namespace DrataLix.Core
 			iOSAppVersion = "i" + AppVersion;
 			AndroidAppVersion = "a" + AppVersion;
 
-			setStoreValues((storeNamePlates)storeValue);
-			setAirshipConfigKeys((storeNamePlates)storeValue);
+			setStoreValues(storeValue);
+			setAirshipConfigKeys(storeValue);
 		}
 
 		private static void setStoreValues(storeNamePlates selectedStore)

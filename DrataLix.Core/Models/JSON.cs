@@ -47,7 +47,7 @@ namespace DrataLix.Core.Models
 
 			if (reader.TokenType == JsonToken.StartObject)
 			{
-				var resvalObject = (T)serializer.Deserialize<T>(reader);
+				var resvalObject = serializer.Deserialize<T>(reader);
 				var resvalList = new List<T>();
 				resvalList.Add(resvalObject);
 				retval = resvalList;

@@ -169,7 +169,7 @@ namespace DrataLix.Core.ViewModels
 				("menuName", redirectAfterLogin);
 				MessagingCenter.Send<object,
 				Dictionary<string, string>>
-				((object)this, "changeMenu", redirectParameter);
+				(this, "changeMenu", redirectParameter);
 				redirectAfterLogin = null;
 			}			
 		}

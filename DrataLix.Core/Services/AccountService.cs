@@ -477,12 +477,12 @@ namespace DrataLix.Core.Services {
 
             // An account counts only with a non-blank username and a non-blank "PasswordKey"
             // property. Otherwise it is treated as absent.
-            if (String.IsNullOrWhiteSpace(account.Username) || !account.Properties.ContainsKey("PasswordKey") || String.IsNullOrWhiteSpace(account.Properties["PasswordKey"]))
+            if (String.IsNullOrWhiteSpace(account.Username) || !account.Properties.ContainsKey(SecureStorageService.PasswordKey) || String.IsNullOrWhiteSpace(account.Properties[SecureStorageService.PasswordKey]))
                 return null;
 
             return new User {
                 Username = account.Username,
-                Password = account.Properties["PasswordKey"]
+                Password = account.Properties[SecureStorageService.PasswordKey]
             };
         }
 

@@ -50,7 +50,6 @@ namespace DrataLix.Core.Models
                 foreach (var item in couponsKeyed)
                 {
                     var   prop   = (JProperty)item; // All the props in the list have the same parent, so they're all JProperties;
-                    var   name   = prop.Name;
                     var   val    = prop.Value;
                     var   coupon = JsonConvert.DeserializeObject<Coupon>(val.ToString());
 

@@ -497,8 +497,7 @@ namespace DrataLix.Core.Services {
             // The cookie name is also its value, with path "/" on the web domain. It expires one
             // year from local time now.
             Cookie cookie = new Cookie(Constants.MobileHeaderSuppressionCookieName, Constants.MobileHeaderSuppressionCookieName, "/", Constants.WebDomain);
-            DateTime exp = DateTime.Now.AddYears(1);
-            cookie.Expires = exp;
+            cookie.Expires = DateTime.Now.AddYears(1);
             cookieService.SetCookie(cookie);
         }
     }

@@ -37,15 +37,13 @@ namespace DrataLix.Core.Services {
             // callers await it like the other fetches.
             return Task.Run(() =>
             {
-                List<Store> stores = new List<Store>
+                return new List<Store>
                 {
                     new Store { Name = "Store 1", Longitude = "0", Latitude = "0"},
                     new Store { Name = "Store 2", Longitude = "0", Latitude = "0"},
                     new Store { Name = "Store 3", Longitude = "0", Latitude = "0"},
                     new Store { Name = "Store 4", Longitude = "0", Latitude = "0"}
                 };
-
-                return stores;
             });
         }
 

@@ -174,9 +174,7 @@ namespace DrataLix.Core.ViewModels
 
 						var widthRead = new TaskCompletionSource<bool>();
 						Device.BeginInvokeOnMainThread(() => {
-							int screenWidth;
-							screenWidth = CrossDevice.Hardware.ScreenWidth;
-							barcodeWidth = screenWidth - 100;
+							barcodeWidth = CrossDevice.Hardware.ScreenWidth - 100;
 							widthRead.SetResult(true);
 						});
 						widthRead.Task.Wait();

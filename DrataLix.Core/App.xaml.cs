@@ -10,11 +10,11 @@ namespace DrataLix.Core
         public App()
         {
             InitializeComponent();
-            InitAsync();
+            Init();
             MainPage = new DratalixMasterDetailPage();
         }
 
-        public static void InitAsync()
+        public static void Init()
 		{
             // Must be set before the first BlobCache access, because Akavache derives its storage
             // location from it.

@@ -5,9 +5,9 @@ using System.ComponentModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
-[assembly: ExportRenderer(typeof(ScrollView), typeof(Dratalix.Droid.ScrollViewCustomRenderer))]
+[assembly: ExportRenderer(typeof(ScrollView), typeof(DrataLix.Droid.ScrollViewCustomRenderer))]
 
-namespace Dratalix.Droid
+namespace DrataLix.Droid
 {
     public class ScrollViewCustomRenderer : ScrollViewRenderer
     {

@@ -45,7 +45,7 @@ namespace DrataLix.Tests
             Assert.IsType<BaseContentPageRenderer>(Platform.GetRenderer(shop));
             Assert.IsType<WebViewRender>(Platform.GetRenderer(shop.FindByName<WebViewer>("webViewContainer")));
             Assert.IsType<PanelShadowEffect>(Effect.Resolve("DrataLix.PanelShadowEffect"));
-            Assert.IsType<Dratalix.Droid.ScrollViewCustomRenderer>(Platform.CreateRendererWithContext(new ScrollView(), Android.App.Application.Context));
+            Assert.IsType<DrataLix.Droid.ScrollViewCustomRenderer>(Platform.CreateRendererWithContext(new ScrollView(), Android.App.Application.Context));
             Platform.CreateRendererWithContext(new CouponFrame(), Android.App.Application.Context).SetElement(null);
 
             // Pages shown in turn leave one handler on the activity's shared title button: the last page's.

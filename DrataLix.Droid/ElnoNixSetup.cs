@@ -46,7 +46,7 @@ namespace DrataLix.Droid
             var customRedColour = unchecked((int)0xFFCC0000);
             // Both key and secret pairs are set, so the InProduction flag alone picks which pair
             // is used; verbose logging applies to development only.
-            var pushConfig = new AirshipConfigOptions.Builder()
+            return new AirshipConfigOptions.Builder()
                     .SetInProduction(Constants.AirshipConfigInProduction)
                     .SetDevelopmentAppKey(Constants.AirshipConfigDevelopmentAppKey)
                     .SetDevelopmentAppSecret(Constants.AirshipConfigDevelopmentAppSecretKey)
@@ -58,8 +58,6 @@ namespace DrataLix.Droid
                     .SetNotificationAccentColor(customRedColour)
                     .SetNotificationIcon(Resource.Drawable.pushNotificationIcon)
                     .Build();
-
-            return pushConfig;
         }
     }
 }

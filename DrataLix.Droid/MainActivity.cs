@@ -61,7 +61,7 @@ namespace DrataLix.Droid
             // Required to set cookie on canvas control
             if ((int)global::Android.OS.Build.VERSION.SdkInt < 21)
             {
-                var instance = CookieSyncManager.CreateInstance(this);
+                CookieSyncManager.CreateInstance(this);
             }
 
             base.OnCreate(bundle);
@@ -98,18 +98,17 @@ namespace DrataLix.Droid
 
         void openComplexDeepLink(string dirtyURL)
         {
-            var URL = dirtyURL;
             var redirectPath = "shopFromDeepLinkPush";
             Device.BeginInvokeOnMainThread(() =>
             {
                 Dictionary<string, string> d = new Dictionary<string, string>();
                 d.Add("menuName", redirectPath);
-                d.Add("searchParam", URL);
+                d.Add("searchParam", dirtyURL);
                 foreach (var pair in d)
                 {
                     Android.Util.Log.Info(Constants.LogTag, "Android Push Intent arg:" + pair.Value);
                 }
-                Settings.PendingUrlForShopDeepLink = URL;
+                Settings.PendingUrlForShopDeepLink = dirtyURL;
                 Settings.PendingUrlForShopDeepLinkCreateTimeStamp = DateTime.Now;
                 MessagingCenter.Send<App, Dictionary<string, string>>((App)Xamarin.Forms.Application.Current, "changeMenuIntent", d);
             });

@@ -59,7 +59,7 @@ namespace DrataLix.Droid
             ToolbarResource = Resource.Layout.Toolbar;
 
             // Required to set cookie on canvas control
-            if ((int)global::Android.OS.Build.VERSION.SdkInt < 21)
+            if (global::Android.OS.Build.VERSION.SdkInt < BuildVersionCodes.Lollipop)
             {
                 CookieSyncManager.CreateInstance(this);
             }

@@ -96,7 +96,7 @@ namespace DrataLix.Droid
             // Zero stops the WebView from enlarging small page fonts.
             Control.Settings.MinimumFontSize = 0;
             // Wide viewport is turned on only below API 21.
-            if ((int)Build.VERSION.SdkInt < 21) //versions less that android api 21,
+            if (Build.VERSION.SdkInt < BuildVersionCodes.Lollipop) //versions less that android api 21,
                 Control.Settings.UseWideViewPort = true;
         }
     }

@@ -25,7 +25,7 @@ namespace DrataLix.Droid.Services
 			cookieManager.SetAcceptCookie(true);
 			cookieManager.RemoveExpiredCookie();
 
-			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+			if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Lollipop)
 				cookieManager.Flush();
 			else
 				CookieSyncManager.Instance.Sync();
@@ -40,7 +40,7 @@ namespace DrataLix.Droid.Services
 			cookieManager.RemoveAllCookies(null);
 			cookieManager.RemoveAllCookie();
 
-			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+			if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Lollipop)
 				cookieManager.Flush();
 			else
 				CookieSyncManager.Instance.Sync();
@@ -56,7 +56,7 @@ namespace DrataLix.Droid.Services
 			cookieManager.SetCookie(cookie.Domain, stringifyAsSetCookie(cookie));
 			Android.Util.Log.Info(Core.Constants.LogTag, $"Cookie set - {cookie.Name}");
 
-			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+			if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Lollipop)
 				cookieManager.Flush();
 			else
 				CookieSyncManager.Instance.Sync();
@@ -129,7 +129,7 @@ namespace DrataLix.Droid.Services
 
 			cookieManager.RemoveAllCookie();
 
-			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+			if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Lollipop)
 				cookieManager.Flush();
 			else
 				CookieSyncManager.Instance.Sync();
@@ -142,7 +142,7 @@ namespace DrataLix.Droid.Services
 			// Setting the cookie again, already expired, removes that one cookie.
 			cookieManager.SetCookie(cookie.Domain, cookie.Name + ExpiredValue + "; Path=" + cookie.Path + "; Domain=" + cookie.Domain);
 
-			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+			if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Lollipop)
 				cookieManager.Flush();
 			else
 				CookieSyncManager.Instance.Sync();
@@ -168,7 +168,7 @@ namespace DrataLix.Droid.Services
 
 			cookieManager.SetCookie(cookie.Domain, stringifyAsSetCookie(cookie));
 
-			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+			if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Lollipop)
 				cookieManager.Flush();
 			else
 				CookieSyncManager.Instance.Sync();
@@ -186,7 +186,7 @@ namespace DrataLix.Droid.Services
 				{
 					cookieManager.SetCookie(cookieObject.Domain, cookie);
 
-					if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+					if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Lollipop)
 						cookieManager.Flush();
 					else
 						CookieSyncManager.Instance.Sync();
@@ -203,7 +203,7 @@ namespace DrataLix.Droid.Services
 			foreach (var nameValue in (cookieManager.GetCookie(url) ?? string.Empty).Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
 				cookieManager.SetCookie(url, nameValue.Split('=')[0].Trim() + ExpiredValue);
 
-			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+			if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Lollipop)
 				cookieManager.Flush();
 			else
 				CookieSyncManager.Instance.Sync();
@@ -213,7 +213,7 @@ namespace DrataLix.Droid.Services
 		{
 			cookieManager.RemoveAllCookie();
 
-			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+			if (Android.OS.Build.VERSION.SdkInt >= Android.OS.BuildVersionCodes.Lollipop)
 				cookieManager.Flush();
 			else
 				CookieSyncManager.Instance.Sync();

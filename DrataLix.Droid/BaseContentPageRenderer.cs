@@ -47,7 +47,7 @@ namespace DrataLix.Droid
                     imagebutton.SetImageDrawable(ResourceManager.GetDrawable(activity.Resources, Page.TitleViewImage));
 
                     imagebutton.Click -= titleViewClick;
-                    titleViewClick = (c, s) => { Page.TitleViewAction(); };
+                    titleViewClick = (sender, args) => { Page.TitleViewAction(); };
                     imagebutton.Click += titleViewClick;
                 }
             }

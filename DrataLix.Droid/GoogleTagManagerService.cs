@@ -30,9 +30,9 @@ namespace DrataLix.Droid
             return _containerHolder;
         }
 
-        public static void SetContainerHolder(IContainerHolder c)
+        public static void SetContainerHolder(IContainerHolder containerHolder)
         {
-            _containerHolder = c;
+            _containerHolder = containerHolder;
         }
     }
 
@@ -74,9 +74,9 @@ namespace DrataLix.Droid
             //If Google Tag Installation successfully grabbed and loaded, push the details up to GTM to be picked up by Google Analytics
             public void OnResult(Java.Lang.Object result)
             {
-                var r = result.JavaCast<IContainerHolder>();
+                var containerHolder = result.JavaCast<IContainerHolder>();
 
-                if (r.Status.IsSuccess)
+                if (containerHolder.Status.IsSuccess)
                 {
                     // Sends one openScreen event carrying the store, app version and page name.
                     _tagManager.DataLayer.Push(DataLayer.MapOf("event", "openScreen",

@@ -101,16 +101,16 @@ namespace DrataLix.Droid
             var redirectPath = "shopFromDeepLinkPush";
             Device.BeginInvokeOnMainThread(() =>
             {
-                Dictionary<string, string> d = new Dictionary<string, string>();
-                d.Add("menuName", redirectPath);
-                d.Add("searchParam", dirtyURL);
-                foreach (var pair in d)
+                Dictionary<string, string> menuArgs = new Dictionary<string, string>();
+                menuArgs.Add("menuName", redirectPath);
+                menuArgs.Add("searchParam", dirtyURL);
+                foreach (var pair in menuArgs)
                 {
                     Android.Util.Log.Info(Constants.LogTag, "Android Push Intent arg:" + pair.Value);
                 }
                 Settings.PendingUrlForShopDeepLink = dirtyURL;
                 Settings.PendingUrlForShopDeepLinkCreateTimeStamp = DateTime.Now;
-                MessagingCenter.Send<App, Dictionary<string, string>>((App)Xamarin.Forms.Application.Current, "changeMenuIntent", d);
+                MessagingCenter.Send<App, Dictionary<string, string>>((App)Xamarin.Forms.Application.Current, "changeMenuIntent", menuArgs);
             });
         }
 
@@ -149,14 +149,14 @@ namespace DrataLix.Droid
 
             Device.BeginInvokeOnMainThread(() =>
             {
-                Dictionary<string, string> d = new Dictionary<string, string>();
-                d.Add("menuName", redirectPath);
-                d.Add("searchParam", URL);
-                foreach (var pair in d)
+                Dictionary<string, string> menuArgs = new Dictionary<string, string>();
+                menuArgs.Add("menuName", redirectPath);
+                menuArgs.Add("searchParam", URL);
+                foreach (var pair in menuArgs)
                 {
                     Android.Util.Log.Info(Constants.LogTag, "Android Push Intent arg:" + pair.Value);
                 }
-                MessagingCenter.Send<App, Dictionary<string, string>>((App)Xamarin.Forms.Application.Current, "changeMenuIntent", d);
+                MessagingCenter.Send<App, Dictionary<string, string>>((App)Xamarin.Forms.Application.Current, "changeMenuIntent", menuArgs);
             });
         }
 

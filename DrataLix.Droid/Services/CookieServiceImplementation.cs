@@ -103,17 +103,17 @@ namespace DrataLix.Droid.Services
 			{
 				properties.Add("HttpOnly");
 			}
-			if (!string.IsNullOrWhiteSpace(cookie.Value.ToString()))
+			if (!string.IsNullOrWhiteSpace(cookie.Value))
 			{
-				properties.Add("Value=" + cookie.Value.ToString());
+				properties.Add("Value=" + cookie.Value);
 			}
-			if (!string.IsNullOrWhiteSpace(cookie.Name.ToString()))
+			if (!string.IsNullOrWhiteSpace(cookie.Name))
 			{
-				properties.Add("Name=" + cookie.Name.ToString());
+				properties.Add("Name=" + cookie.Name);
 			}
 			if (!string.IsNullOrWhiteSpace(cookie.Domain))
 			{
-				properties.Add("Domain=" + cookie.Domain.ToString());
+				properties.Add("Domain=" + cookie.Domain);
 			}
 
 			return string.Join(";", properties.ToArray());
@@ -251,7 +251,7 @@ namespace DrataLix.Droid.Services
 						attributeValue = attribute[1].Trim();
 					}
 
-					switch (attributeName.ToString().ToLower())
+					switch (attributeName.ToLower())
 					{
 						case "path":
 							webKitCookie.Path = attributeValue;
@@ -286,7 +286,7 @@ namespace DrataLix.Droid.Services
 
 				if (string.IsNullOrWhiteSpace(webKitCookie.Domain))
 				{
-					webKitCookie.Domain = new Uri(url).Host.ToString();
+					webKitCookie.Domain = new Uri(url).Host;
 				}
 				if (string.IsNullOrWhiteSpace(webKitCookie.Path))
 				{

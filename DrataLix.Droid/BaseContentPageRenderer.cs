@@ -21,7 +21,7 @@ namespace DrataLix.Droid
 
         public DrataLixContentPage Page
         {
-            get { return Element as DrataLixContentPage; ; }
+            get { return Element as DrataLixContentPage; }
         }
 
 

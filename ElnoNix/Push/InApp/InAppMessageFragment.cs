@@ -10,7 +10,6 @@
 using Android.Runtime;
 using Java.Interop;
 using System;
-using d = System.Diagnostics;
 
 namespace ElnoNix.Push.InApp {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.elnonix.push.iam']/class[@name='InAppMessageFragment']"

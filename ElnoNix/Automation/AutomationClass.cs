@@ -1336,7 +1336,7 @@ namespace ElnoNix.Automation
         {
             // Class reference for the nested Java class. It is kept apart from the outer class's
             // handle.
-            internal new static IntPtr java_class_handle;
+            internal static IntPtr java_class_handle;
             // Resolves and caches the nested class the first time it is read. The invoker's method
             // ID lookup uses it.
             internal static IntPtr class_ref

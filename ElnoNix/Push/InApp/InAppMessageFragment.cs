@@ -329,7 +329,7 @@ namespace ElnoNix.Push.InApp {
 			/// Turns a raw handle into an IListener, leaving it to the runtime to pick or create
 			/// the managed wrapper.
 			/// </summary>
-			public static new IListener GetObject (IntPtr handle, JniHandleOwnership transfer)
+			public static IListener GetObject (IntPtr handle, JniHandleOwnership transfer)
 			{
 				return global::Java.Lang.Object.GetObject<global::ElnoNix.Push.InApp.InAppMessageFragment.IListener> (handle, transfer);
 			}

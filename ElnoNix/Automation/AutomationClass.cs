@@ -198,7 +198,7 @@ namespace ElnoNix.Automation
         /// </summary>
         private static IntPtr n_GetSchedules(IntPtr jnienv, IntPtr native__this)
         {
-            return global::Android.Runtime.JavaList<global::ElnoNix.Automation.ActionSchedule>.ToLocalJniHandle((Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer) as global::ElnoNix.Automation.AutomationClass).Schedules);
+            return global::Android.Runtime.JavaList<global::ElnoNix.Automation.ActionSchedule>.ToLocalJniHandle(Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer).Schedules);
         }
 
 #pragma warning restore 1591
@@ -272,7 +272,7 @@ namespace ElnoNix.Automation
         {
             // GetObject with DoNotTransfer finds or wraps the managed peer but leaves the
             // reference with the JNI caller, which still owns it.
-            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer) as global::ElnoNix.Automation.AutomationClass;
+            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             // The Java string is copied into a managed string, again without taking its reference.
             // The caller releases native_p0 when this method returns.
             string p0 = JNIEnv.GetString(native_p0, JniHandleOwnership.DoNotTransfer);
@@ -338,7 +338,7 @@ namespace ElnoNix.Automation
         /// </summary>
         private static void n_Cancel_Ljava_util_List_(IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
         {
-            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer) as global::ElnoNix.Automation.AutomationClass;
+            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             // FromJniHandle with DoNotTransfer wraps the incoming java.util.List without taking
             // its reference. The override therefore works on a wrapper over the Java list the
             // caller passed.
@@ -393,7 +393,7 @@ namespace ElnoNix.Automation
         /// </summary>
         private static void n_CancelAll(IntPtr jnienv, IntPtr native__this)
         {
-            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer) as global::ElnoNix.Automation.AutomationClass;
+            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             __this.CancelAll();
         }
 
@@ -443,7 +443,7 @@ namespace ElnoNix.Automation
         /// </summary>
         private static void n_CancelAllAsync(IntPtr jnienv, IntPtr native__this)
         {
-            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer) as global::ElnoNix.Automation.AutomationClass;
+            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             __this.CancelAllAsync();
         }
 
@@ -507,7 +507,7 @@ namespace ElnoNix.Automation
         /// </summary>
         private static void n_CancelAsync_Ljava_lang_String_(IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
         {
-            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer) as global::ElnoNix.Automation.AutomationClass;
+            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             string p0 = JNIEnv.GetString(native_p0, JniHandleOwnership.DoNotTransfer);
             __this.CancelAsync(p0);
         }
@@ -572,7 +572,7 @@ namespace ElnoNix.Automation
         /// </summary>
         private static void n_CancelAsync_Ljava_util_List_(IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
         {
-            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer) as global::ElnoNix.Automation.AutomationClass;
+            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             global::System.Collections.Generic.IList<string> p0 = global::Android.Runtime.JavaList<string>.FromJniHandle(native_p0, JniHandleOwnership.DoNotTransfer);
             __this.CancelAsync(p0);
         }
@@ -634,7 +634,7 @@ namespace ElnoNix.Automation
         /// </summary>
         private static void n_CancelGroup_Ljava_lang_String_(IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
         {
-            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer) as global::ElnoNix.Automation.AutomationClass;
+            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             string p0 = JNIEnv.GetString(native_p0, JniHandleOwnership.DoNotTransfer);
             __this.CancelGroup(p0);
         }
@@ -695,7 +695,7 @@ namespace ElnoNix.Automation
         /// </summary>
         private static void n_CancelGroupAsync_Ljava_lang_String_(IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
         {
-            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer) as global::ElnoNix.Automation.AutomationClass;
+            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             string p0 = JNIEnv.GetString(native_p0, JniHandleOwnership.DoNotTransfer);
             __this.CancelGroupAsync(p0);
         }
@@ -762,7 +762,7 @@ namespace ElnoNix.Automation
         /// </summary>
         private static IntPtr n_GetSchedule_Ljava_lang_String_(IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
         {
-            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer) as global::ElnoNix.Automation.AutomationClass;
+            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             string p0 = JNIEnv.GetString(native_p0, JniHandleOwnership.DoNotTransfer);
             // JNIEnv.ToLocalJniHandle gives Java a new local reference to the schedule's Java
             // object and leaves the managed wrapper's own reference as it was.
@@ -830,7 +830,7 @@ namespace ElnoNix.Automation
         /// </summary>
         private static void n_GetScheduleAsync_Ljava_lang_String_Lcom_elnonix_PendingResult_ResultCallback_(IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
         {
-            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer) as global::ElnoNix.Automation.AutomationClass;
+            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             string p0 = JNIEnv.GetString(native_p0, JniHandleOwnership.DoNotTransfer);
             // The callback arrives as a Java object. GetObject gives its managed form as
             // IResultCallback without taking over the reference.
@@ -900,7 +900,7 @@ namespace ElnoNix.Automation
         /// </summary>
         private static IntPtr n_GetSchedules_Ljava_lang_String_(IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
         {
-            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer) as global::ElnoNix.Automation.AutomationClass;
+            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             string p0 = JNIEnv.GetString(native_p0, JniHandleOwnership.DoNotTransfer);
             return global::Android.Runtime.JavaList<global::ElnoNix.Automation.ActionSchedule>.ToLocalJniHandle(__this.GetSchedules(p0));
         }
@@ -964,7 +964,7 @@ namespace ElnoNix.Automation
         /// </summary>
         private static IntPtr n_GetSchedules_Ljava_util_Set_(IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
         {
-            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer) as global::ElnoNix.Automation.AutomationClass;
+            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             global::System.Collections.Generic.ICollection<string> p0 = global::Android.Runtime.JavaSet<string>.FromJniHandle(native_p0, JniHandleOwnership.DoNotTransfer);
             return global::Android.Runtime.JavaList<global::ElnoNix.Automation.ActionSchedule>.ToLocalJniHandle(__this.GetSchedules(p0));
         }
@@ -1016,7 +1016,7 @@ namespace ElnoNix.Automation
         /// </summary>
         private static void n_GetSchedulesAsync_Lcom_elnonix_PendingResult_ResultCallback_(IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
         {
-            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer) as global::ElnoNix.Automation.AutomationClass;
+            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             global::ElnoNix.PendingResult.IResultCallback p0 = global::Java.Lang.Object.GetObject<global::ElnoNix.PendingResult.IResultCallback>(native_p0, JniHandleOwnership.DoNotTransfer);
             __this.GetSchedulesAsync(p0);
         }
@@ -1079,7 +1079,7 @@ namespace ElnoNix.Automation
         /// </summary>
         private static void n_GetSchedulesAsync_Ljava_lang_String_Lcom_elnonix_PendingResult_ResultCallback_(IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
         {
-            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer) as global::ElnoNix.Automation.AutomationClass;
+            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             string p0 = JNIEnv.GetString(native_p0, JniHandleOwnership.DoNotTransfer);
             global::ElnoNix.PendingResult.IResultCallback p1 = global::Java.Lang.Object.GetObject<global::ElnoNix.PendingResult.IResultCallback>(native_p1, JniHandleOwnership.DoNotTransfer);
             __this.GetSchedulesAsync(p0, p1);
@@ -1134,7 +1134,7 @@ namespace ElnoNix.Automation
         /// </summary>
         private static IntPtr n_Schedule_Lcom_elnonix_automation_ActionScheduleInfo_(IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
         {
-            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer) as global::ElnoNix.Automation.AutomationClass;
+            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             // The incoming info is wrapped without taking over its reference, so the JNI caller
             // still releases it.
             global::ElnoNix.Automation.ActionScheduleInfo p0 = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.ActionScheduleInfo>(native_p0, JniHandleOwnership.DoNotTransfer);
@@ -1200,7 +1200,7 @@ namespace ElnoNix.Automation
         /// </summary>
         private static IntPtr n_Schedule_Ljava_util_List_(IntPtr jnienv, IntPtr native__this, IntPtr native_p0)
         {
-            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer) as global::ElnoNix.Automation.AutomationClass;
+            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             global::System.Collections.Generic.IList<global::ElnoNix.Automation.ActionScheduleInfo> p0 = global::Android.Runtime.JavaList<global::ElnoNix.Automation.ActionScheduleInfo>.FromJniHandle(native_p0, JniHandleOwnership.DoNotTransfer);
             return global::Android.Runtime.JavaList<global::ElnoNix.Automation.ActionSchedule>.ToLocalJniHandle(__this.Schedule(p0));
         }
@@ -1252,7 +1252,7 @@ namespace ElnoNix.Automation
         /// </summary>
         private static void n_ScheduleAsync_Lcom_elnonix_automation_ActionScheduleInfo_Lcom_elnonix_PendingResult_ResultCallback_(IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
         {
-            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer) as global::ElnoNix.Automation.AutomationClass;
+            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             global::ElnoNix.Automation.ActionScheduleInfo p0 = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.ActionScheduleInfo>(native_p0, JniHandleOwnership.DoNotTransfer);
             global::ElnoNix.PendingResult.IResultCallback p1 = global::Java.Lang.Object.GetObject<global::ElnoNix.PendingResult.IResultCallback>(native_p1, JniHandleOwnership.DoNotTransfer);
             __this.ScheduleAsync(p0, p1);
@@ -1315,7 +1315,7 @@ namespace ElnoNix.Automation
         /// </summary>
         private static void n_ScheduleAsync_Ljava_util_List_Lcom_elnonix_PendingResult_ResultCallback_(IntPtr jnienv, IntPtr native__this, IntPtr native_p0, IntPtr native_p1)
         {
-            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer) as global::ElnoNix.Automation.AutomationClass;
+            global::ElnoNix.Automation.AutomationClass __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
             global::System.Collections.Generic.IList<global::ElnoNix.Automation.ActionScheduleInfo> p0 = global::Android.Runtime.JavaList<global::ElnoNix.Automation.ActionScheduleInfo>.FromJniHandle(native_p0, JniHandleOwnership.DoNotTransfer);
             global::ElnoNix.PendingResult.IResultCallback p1 = global::Java.Lang.Object.GetObject<global::ElnoNix.PendingResult.IResultCallback>(native_p1, JniHandleOwnership.DoNotTransfer);
             __this.ScheduleAsync(p0, p1);
@@ -1374,7 +1374,7 @@ namespace ElnoNix.Automation
             // over the reference, then calls the override.
             private static void n_Run(IntPtr jnienv, IntPtr native__this)
             {
-                global::ElnoNix.Automation.AutomationClass.ScheduleRunnable __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass.ScheduleRunnable>(jnienv, native__this, JniHandleOwnership.DoNotTransfer) as global::ElnoNix.Automation.AutomationClass.ScheduleRunnable;
+                global::ElnoNix.Automation.AutomationClass.ScheduleRunnable __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Automation.AutomationClass.ScheduleRunnable>(jnienv, native__this, JniHandleOwnership.DoNotTransfer);
                 __this.Run();
             }
 

@@ -69,9 +69,9 @@ namespace ElnoNix.Push.InApp {
 				try {
 					// The local reference is handed to the wrapper, which releases it.
 					if (GetType () == ThresholdType)
-						return global::Java.Lang.Object.GetObject<global::ElnoNix.Json.JsonMap> (JNIEnv.CallObjectMethod  (Handle, id_getEventData), JniHandleOwnership.TransferLocalRef) as ElnoNix.Json.JsonMap;
+						return global::Java.Lang.Object.GetObject<global::ElnoNix.Json.JsonMap> (JNIEnv.CallObjectMethod  (Handle, id_getEventData), JniHandleOwnership.TransferLocalRef);
 					else
-						return global::Java.Lang.Object.GetObject<global::ElnoNix.Json.JsonMap> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getEventData", "()Lcom/elnonix/json/JsonMap;")), JniHandleOwnership.TransferLocalRef) as ElnoNix.Json.JsonMap;
+						return global::Java.Lang.Object.GetObject<global::ElnoNix.Json.JsonMap> (JNIEnv.CallNonvirtualObjectMethod (Handle, ThresholdClass, JNIEnv.GetMethodID (ThresholdClass, "getEventData", "()Lcom/elnonix/json/JsonMap;")), JniHandleOwnership.TransferLocalRef);
 				} finally {
 				}
 			}

@@ -37,7 +37,7 @@ namespace ElnoNix.Automation
         /// callers once they are rebuilt.
         /// </summary>
         [global::Android.Runtime.Register("SCHEDULES_LIMIT")]
-        public const long SchedulesLimit = (long)100;
+        public const long SchedulesLimit = 100;
 
         /// <summary>
         /// JNI class reference for com/elnonix/automation/Automation. It is declared new so that it

@@ -17,7 +17,7 @@ namespace ElnoNix.Push.InApp {
 	public class InAppMessageFragment : global::Android.App.Fragment {
 		// Metadata.xml XPath field reference: path="/api/package[@name='com.elnonix.push.iam']/class[@name='InAppMessageFragment']/field[@name='DEFAULT_DURATION']"
 		[Register ("DEFAULT_DURATION")]
-		public const long DefaultDuration = (long) 15000;
+		public const long DefaultDuration = 15000;
 
 		/// <summary>
 		/// Cached JNI class reference shared by all wrappers of this class. It stays zero until

@@ -17,7 +17,7 @@ namespace ElnoNix.Push.InApp
 		 * </summary>
 		 */
 		[global::Android.Runtime.Register ("EXCLUDE_FROM_AUTO_SHOW")]
-		public const string ExcludeFromAutoShow = (string) "com.elnonix.push.iam.EXCLUDE_FROM_AUTO_SHOW";
+		public const string ExcludeFromAutoShow = "com.elnonix.push.iam.EXCLUDE_FROM_AUTO_SHOW";
 
 		/// <summary>
 		/// 'new' hides the base component's members of the same name, so this type resolves its own

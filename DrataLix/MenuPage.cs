@@ -555,7 +555,7 @@ namespace DrataLix
             }
             else if (menuName == "shopToBlank")
             {
-                shopPage.changeUrl("about:blank"); // blankPage cant not work here as Invalid Url
+                shopPage.changeUrl(Constants.AboutBlankUrl); // blankPage cant not work here as Invalid Url
             }
 
 

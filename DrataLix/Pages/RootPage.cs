@@ -236,7 +236,7 @@ namespace DrataLix.Pages
 			}
             else if (menuName == "shopToBlank")
             {
-                shopPage.changeUrl("about:blank");
+                shopPage.changeUrl(Constants.AboutBlankUrl);
             }
             else if (menuName == "shopToPreviousOfBlankPage")
             {

@@ -80,7 +80,7 @@ namespace DrataLix.Pages
 
 			if(ViewModel.Title == "storeLocatePage")
 			{
-				if(string.IsNullOrWhiteSpace(currentOnHoldUrl) || currentOnHoldUrl == "about:blank")
+				if(string.IsNullOrWhiteSpace(currentOnHoldUrl) || currentOnHoldUrl == Constants.AboutBlankUrl)
 				{
 					this.changeUrl(Constants.YextUrl);
 				}
@@ -269,7 +269,7 @@ namespace DrataLix.Pages
                 }
             }
 
-			if(ViewModel.Title == "storeLocatePage" && e.Url != null && e.Url != "about:blank")
+			if(ViewModel.Title == "storeLocatePage" && e.Url != null && e.Url != Constants.AboutBlankUrl)
 			{
 				currentOnHoldUrl = e.Url;
 			}

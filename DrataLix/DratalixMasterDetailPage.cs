@@ -34,7 +34,7 @@ namespace DrataLix
             {
                 Title = "Menu",
 
-                BarTextColor = Color.FromHex("#ed1c24"),
+                BarTextColor = Core.Constants.DratalixRedColor,
                 Icon = (FileImageSource)"hamburger.png"
             };
             switch (Device.RuntimePlatform)

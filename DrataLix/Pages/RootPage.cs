@@ -57,7 +57,7 @@ namespace DrataLix.Pages
 					TabBarBadge.Account
 				});
 				
-			TintColor = Color.FromHex("#ed1c24");
+			TintColor = Constants.DratalixRedColor;
 
 			MessagingCenter.Unsubscribe<Page,Dictionary<string, string>>(this, "changeTab");
 			MessagingCenter.Subscribe<Page,Dictionary<string, string>>(this, "changeTab", (page, argDictionary) =>

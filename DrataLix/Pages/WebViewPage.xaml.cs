@@ -149,9 +149,7 @@ namespace DrataLix.Pages
                 pushInput = pushInput.Trim();
 
                 // Check if its absolute or relative
-                var tryUrl = pushInput;
-
-                if (Uri.IsWellFormedUriString(tryUrl, UriKind.Absolute))
+                if (Uri.IsWellFormedUriString(pushInput, UriKind.Absolute))
                 {
                     Uri absoluteUri = new Uri(pushInput);
 

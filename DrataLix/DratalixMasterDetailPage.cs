@@ -52,9 +52,9 @@ namespace DrataLix
                 Detail = categoryPage;              
                 IsPresented = false;
             };
-            menuContent.OnMenuSelectIos = (MenuCategory) => {
+            menuContent.OnMenuSelectIos = (menuCategory) => {
 
-                rootPage.changeTab(MenuCategory);
+                rootPage.changeTab(menuCategory);
                 IsPresented = false;
             }; // for ios & root page
             menuContent.IsPresentedToggle = (isPresented =>

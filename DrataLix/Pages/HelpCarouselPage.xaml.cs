@@ -13,13 +13,13 @@ namespace DrataLix.Pages
 
     public partial class HelpCarouselPage : HelpCarouselXaml
     {
-        public HelpCarouselPage(List<HelpPage> HelpPages)
+        public HelpCarouselPage(List<HelpPage> helpPages)
         {
             InitializeComponent();
 
             BindingContext = new HelpCarouselViewModel()
             {
-                HelpPages = HelpPages
+                HelpPages = helpPages
             };
         }
 

@@ -82,7 +82,7 @@ namespace DrataLix.Pages
 
 		NavigationPage GetNavigationPage(string title, Page rootPage, string icon = "", MenuPage tabOptions = null)
 		{
-			var TheReturnPage = new NavigationPage(rootPage);
+			var navigationPage = new NavigationPage(rootPage);
 
             if (tabOptions != null)
             {
@@ -97,14 +97,14 @@ namespace DrataLix.Pages
                 }
                 if (menuCategory != null)
                 {
-                    TheReturnPage = new NavigationPage(menuCategory.PageFn());
+                    navigationPage = new NavigationPage(menuCategory.PageFn());
                 }
             }
 
-			TheReturnPage.Title = title;
-			TheReturnPage.Icon = (FileImageSource) icon;
+			navigationPage.Title = title;
+			navigationPage.Icon = (FileImageSource) icon;
 
-			return TheReturnPage;
+			return navigationPage;
 		}
 
 		void updateShopUrl(string menuCategory)
@@ -251,9 +251,9 @@ namespace DrataLix.Pages
 				this.CurrentPage = this.Children [0];
 				args.TryGetValue("searchParam", out searchParam);
 
-				string DeepLinkUrl = WebViewPage.constructDeepLinkShopUrl(searchParam, false);
+				string deepLinkUrl = WebViewPage.constructDeepLinkShopUrl(searchParam, false);
 
-				shopPage.changeUrl(DeepLinkUrl);
+				shopPage.changeUrl(deepLinkUrl);
 			}
             else if (menuName == "findAStoreFromPush") 
             {				

@@ -9,7 +9,6 @@ using XLabs.Ioc.SimpleInjector;
 using XLabs.Platform.Device;
 using XLabs.Platform.Services.IO;
 using XLabs.Platform.Services.Media;
-using XLabs.Platform.Device;
 
 
 namespace DrataLix.Pages

@@ -529,8 +529,6 @@ namespace DrataLix
 
         private void _changeMenu(Dictionary<String, String> args)
         {
-            foreach (KeyValuePair<string, string> pair in args) {
-            }
             String menuName = null, searchParam = null;
             args.TryGetValue("menuName", out menuName);
 

@@ -26,8 +26,6 @@ namespace DrataLix.Pages
             base.OnAppearing();
 
             DependencyService.Get<IGoogleTagManager>().Track_App_Page("Store Locator");
-            Device.OnPlatform(
-                iOS: () => { });
         }
 
         private void UpdateCurrentLocation()

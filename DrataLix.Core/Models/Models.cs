@@ -64,7 +64,7 @@ namespace DrataLix.Core.Models
 
     #endregion
 
-    #region Regsitry
+    #region Registry
 
 	public class ViewRegistryModel
 	{
